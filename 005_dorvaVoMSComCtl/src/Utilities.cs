@@ -133,7 +133,7 @@ namespace dorvaVo.MSComCtl
 
             if (retCode == 0)
             {
-                for (int i = 0; i < x.SubItems.Count; i++)
+                for (int i = 0; i < Math.Max(x.SubItems.Count, y.SubItems.Count); i++)
                 {
                     if (x.SubItems.Count > i && y.SubItems.Count > i)
                     {

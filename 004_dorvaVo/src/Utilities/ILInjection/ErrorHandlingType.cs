@@ -1,15 +1,9 @@
 using System.Reflection.Emit;
 using System.Diagnostics.CodeAnalysis;
 
-using dorvaVo.Debugging;
-using dorvaVo.Types;
 using dorvaVo.Utilities;
-using dorvaVo.Types.Exceptions;
-using dorvaVo.Types.IL;
-using dorvaVo.Utilities.TypeUtils;
 using dorvaVo.ILInjection.Classes.Emit;
 using dorvaVo.ILInjection.Classes.Emit.Reader;
-using dorvaVo.ILInjection.Classes.Emit.Writer;
 
 namespace dorvaVo.Utilities.ILInjection
 {

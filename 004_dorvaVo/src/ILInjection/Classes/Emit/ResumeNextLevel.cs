@@ -1,6 +1,3 @@
-using dorvaVo.Types.IL;
-using dorvaVo.Types.Exceptions;
-using dorvaVo.Utilities.TypeUtils;
 using dorvaVo.ILInjection.Classes.Emit.Reader;
 
 using System.Reflection.Emit;

@@ -139,15 +139,14 @@ namespace dorvaVo.Core
         }
 
         /// <summary>
-        /// DBNull becomes the boxed int 0. That cast works only when T is int or object; for
-        /// double, short and other T the unboxing throws InvalidCastException.
+        /// DBNull becomes 0, converted like any other value to int, double, short or float.
         /// </summary>
         public static T DBNullToValue<T>(object val)
         {
             Type typeFromHandle = typeof(T);
             if (val is DBNull)
             {
-                return (T)((object)0);
+                val = 0;
             }
             if (typeFromHandle == typeof(int))
             {
@@ -521,17 +520,17 @@ namespace dorvaVo.Core
                 // The destination is pre-sized to the source length because single-byte mappings
                 // do not change length.
                 text = new string(' ', num2);
-                num = UnsafeNativeMethods.LCMapString(lcid, dwMapFlags, ref sSrc, num2, ref text, num2);
+                num = ConversionHelper.LCMapString(lcid, dwMapFlags, ref sSrc, num2, ref text, num2);
             }
             else
             {
                 byte[] bytes = encoding.GetBytes(sSrc);
                 // A null buffer with zero length makes Windows return the required byte count.
-                num = UnsafeNativeMethods.LCMapStringA(lcid, dwMapFlags, bytes, bytes.Length, null, 0);
+                num = ConversionHelper.LCMapStringA(lcid, dwMapFlags, bytes, bytes.Length, null, 0);
                 // num is the size returned by the sizing call; the checked arithmetic makes a
                 // failed (0) sizing call give an empty buffer.
                 byte[] array = new byte[checked(num - 1 + 1)];
-                num = UnsafeNativeMethods.LCMapStringA(lcid, dwMapFlags, bytes, bytes.Length, array, num);
+                num = ConversionHelper.LCMapStringA(lcid, dwMapFlags, bytes, bytes.Length, array, num);
                 text = encoding.GetString(array);
             }
             return text;
@@ -1115,11 +1114,8 @@ namespace dorvaVo.Core
         }
 
         /// <summary>
-        /// The result is cached per runtime type of obj only, not per typeName, so the first
-        /// typeName asked about for a type decides later answers for every name. The check tests
-        /// whether obj's type is assignable from the named type, which is the reverse of "obj is
-        /// typeName"; a name that does not resolve caches false. The dictionary is not
-        /// synchronized.
+        /// True when obj's type, or one of its base types, has the full name typeName. The result
+        /// is cached per runtime type and name. The dictionary is not synchronized.
         /// </summary>
         public static bool IsOfType(this object obj, string typeName)
         {
@@ -1128,23 +1124,17 @@ namespace dorvaVo.Core
                 return false;
             }
             Type type = obj.GetType();
-            if (ConversionHelper._isAssignable.ContainsKey(type))
+            string key = type.AssemblyQualifiedName + "|" + typeName;
+            if (ConversionHelper._isAssignable.ContainsKey(key))
             {
-                return ConversionHelper._isAssignable[type];
+                return ConversionHelper._isAssignable[key];
             }
             bool flag = false;
-            try
+            for (Type type2 = type; type2 != null && !flag; type2 = type2.BaseType)
             {
-                Type type2 = Type.GetType(typeName);
-                if (type.IsAssignableFrom(type2))
-                {
-                    flag = true;
-                }
+                flag = type2.FullName == typeName;
             }
-            catch (Exception)
-            {
-            }
-            ConversionHelper._isAssignable.Add(type, flag);
+            ConversionHelper._isAssignable.Add(key, flag);
             return flag;
         }
 
@@ -1292,6 +1282,6 @@ namespace dorvaVo.Core
             return propertyInfo.GetValue(ctl);
         }
 
-        private static Dictionary<Type, bool> _isAssignable = new Dictionary<Type, bool>();
+        private static Dictionary<string, bool> _isAssignable = new Dictionary<string, bool>();
     }
 }

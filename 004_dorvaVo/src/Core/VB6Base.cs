@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Runtime;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security.Permissions;

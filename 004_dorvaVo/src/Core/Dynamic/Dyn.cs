@@ -194,10 +194,12 @@ namespace dorvaVo.Core.Dynamic
             il.Emit(OpCodes.Ldarg_0);
             il.Emit(OpCodes.Castclass, type);
             // An explicit interface property is a non-public member named with the full interface
-            // name, so it is fetched this way. skipVisibility lets the emitted code call it.
+            // name, so it is fetched this way; newer binders (Mono's among them) name it plainly.
+            // skipVisibility lets the emitted code call it.
             il.Emit(OpCodes.Call,
-                type.GetProperty("Microsoft.CSharp.RuntimeBinder.ICSharpInvokeOrInvokeMemberBinder.TypeArguments",
-                    BindingFlags.NonPublic | BindingFlags.Instance).GetGetMethod(true));
+                (type.GetProperty("Microsoft.CSharp.RuntimeBinder.ICSharpInvokeOrInvokeMemberBinder.TypeArguments",
+                    BindingFlags.NonPublic | BindingFlags.Instance)
+                 ?? type.GetProperty("TypeArguments", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)).GetGetMethod(true));
             il.Emit(OpCodes.Ret);
             GetTypeArguments = (Func<InvokeMemberBinder, IList<Type>>)
                 method.CreateDelegate(typeof(Func<InvokeMemberBinder, IList<Type>>));

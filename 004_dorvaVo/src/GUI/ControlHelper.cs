@@ -2652,7 +2652,7 @@ namespace dorvaVo.GUI
             if (_useMaskColor.ContainsKey(c)) _useMaskColor[c] = v; else _useMaskColor.Add(c, v);
         }
 #endregion
-        public static Image LoadResPicture(int Index, Core.Enums.ResourceType Format)
+        public static Image LoadResPicture(int Index, Enums.ResourceType Format)
         {
             // LoadResPicture(1,vbResBitmap) = Bitmap is not a valid Resource Format
             Core.ErrorHandling.NotImplementedHandler("RTL_TODO: dorvaVo.GUI.ControlHelper.LoadResPicture");
@@ -3075,10 +3075,10 @@ namespace dorvaVo.GUI
         }
 
  
-        public static Core.Enums.ScaleType ScaleMode(object obj)
+        public static Enums.ScaleModeConstants ScaleMode(object obj)
         {
             Core.ErrorHandling.NotImplementedHandler("RTL_TODO: dorvaVo.GUI.ControlHelper.ScaleMode");
-            return Core.Enums.ScaleType.vbPixels;
+            return Enums.ScaleModeConstants.vbPixels;
         }
 
         /// <summary>

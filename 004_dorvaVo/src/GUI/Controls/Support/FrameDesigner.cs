@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using dorvaVo.Core;
 using dorvaVo.GUI.Controls.Support;
-using dorvaVo.GUI.Forms.Enums;
-using dorvaVo.GUI.Forms.Class.Designers;
 
 namespace dorvaVo.GUI.Controls.Support
 {

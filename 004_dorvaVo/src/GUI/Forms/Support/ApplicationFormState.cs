@@ -6,7 +6,8 @@ using System.Linq;
 using System.Diagnostics;
 using System;
 using System.Windows.Forms;
-using dorvaVo.GUI.Forms.Enums;
+using static dorvaVo.GUI.Enums;
+using dorvaVo.GUI.Forms.Extensions;
 using System.Text.RegularExpressions;
 using System.Collections.Generic;
 

@@ -1,6 +1,4 @@
-using dorvaVo.GUI.Forms.Enums;
 using dorvaVo.GUI.Forms.Support;
-using dorvaVo.GUI.Support;
 using dorvaVo.GUI.Forms.Extensions;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;

@@ -802,8 +802,8 @@ namespace dorvaVo.GUI
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
-            _edit.Text = Text;
-            _hiddenData = Text;
+            _edit.Text = base.Text;
+            _hiddenData = base.Text;
             ParseEdit();
         }
 

@@ -211,7 +211,7 @@ namespace dorvaVo.GUI
 
         private static bool HasRedraw(this Control control)
         {
-            return _redraw != null && _redraw.ContainsKey(control);
+            return _redraw != null && _redraw.ContainsKey(control) && _redraw[control];
         }
 
         /// <summary>
@@ -1442,9 +1442,9 @@ namespace dorvaVo.GUI
         /// </example>
         public static float ScaleX(this Control ctl, float width, Enums.ScaleModeConstants fromScale, Enums.ScaleModeConstants toScale)
         {
-            // Passes a pixel value with factors 1 and FromPixels(toScale, 1). Pixels to twips: 10
-            // pixels becomes 10 * 1 / 15. An unsupported target mode makes the divisor 0.
-            return ctl.ScaleX(ToPixels(fromScale, width), 1, FromPixels(toScale, 1));
+            // Passes a pixel value with factors FromPixels(toScale, 1) and 1. Pixels to twips: 10
+            // pixels becomes 10 * 15 / 1. An unsupported target mode gives 0.
+            return ctl.ScaleX(ToPixels(fromScale, width), FromPixels(toScale, 1), 1);
         }
 
         /// <summary>
@@ -1515,7 +1515,7 @@ namespace dorvaVo.GUI
         /// </example>
         public static float ScaleY(this Control ctl, float height, Enums.ScaleModeConstants fromScale, Enums.ScaleModeConstants toScale)
         {
-            return ctl.ScaleY(ToPixels(fromScale, height), 1, FromPixels(toScale, 1));
+            return ctl.ScaleY(ToPixels(fromScale, height), FromPixels(toScale, 1), 1);
         }
 
         /// <summary>
@@ -1690,9 +1690,8 @@ namespace dorvaVo.GUI
 
         /// <summary>
         /// Sets a user coordinate system. The matrix maps the rectangle left, top, right, bottom
-        /// onto the control's bounds. For example, 0,0,100,100 on a 200 by 200 control maps 50,50
-        /// to the centre plus the control's Left and Top. The bounds include the control's position
-        /// in its parent.
+        /// onto the control's surface. For example, 0,0,100,100 on a 200 by 200 control maps 50,50
+        /// to the centre, 100,100.
         /// </summary>
         public static void Scale(this Control control, double left, double top, double right, double bottom)
         {
@@ -1716,7 +1715,7 @@ namespace dorvaVo.GUI
 
         private static RectangleF GetConRectangle(this Control control)
         {
-            return new RectangleF(control.Left, control.Top, control.Width, control.Height);
+            return new RectangleF(0, 0, control.Width, control.Height);
         }
 
         /// <summary>

@@ -7,7 +7,6 @@ using System.Diagnostics;
 using System;
 using System.Windows.Forms;
 using static dorvaVo.GUI.Enums;
-using dorvaVo.GUI.Forms.Extensions;
 using System.Text.RegularExpressions;
 using System.Collections.Generic;
 

@@ -1,0 +1,303 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using dorvaVo.GUI;
+using dorvaVo.GUI.Forms.Support;
+using Xunit;
+using CoreEnums = dorvaVo.Core.Enums;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace dorvaVo.Tests
+{
+    internal static class Answer
+    {
+        /// <summary>
+        /// Runs act on the thread of the first shown form of type T, once it is open.
+        /// </summary>
+        public static void When<T>(Action<T> act) where T : Form
+        {
+            System.Threading.Timer timer = null;
+            timer = new System.Threading.Timer(_ =>
+            {
+                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.IsHandleCreated);
+                if (form == null) return;
+                timer.Dispose();
+                form.BeginInvoke((Action)(() => act(form)));
+            }, null, 50, 50);
+        }
+
+        public static void Click(Form form, string text)
+        {
+            form.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == text).PerformClick();
+        }
+    }
+
+    public class DrawingTests
+    {
+        private static bool Near(Color c, Color expected) =>
+            Math.Abs(c.R - expected.R) < 60 && Math.Abs(c.G - expected.G) < 60 && Math.Abs(c.B - expected.B) < 60 && c.A > 200;
+
+        [Fact]
+        public void AutoRedrawKeepsLinesCirclesPointsAndText()
+        {
+            var pic = new PictureBox { Bounds = new Rectangle(20, 20, 100, 100), BackColor = Color.White };
+            using (Ui.Show(pic))
+            {
+                pic.SetAutoRedraw(true);
+                pic.Line(10, 10, 90, 10, Color.Red);
+                Assert.Equal(90f, pic.GetCurrentX());
+                Assert.Equal(10f, pic.GetCurrentY());
+                pic.Circle(50, 50, 20, Color.Blue);
+                pic.PSet(5, 95, Color.Green);
+
+                using (var img = (Bitmap)pic.GetPaintedImage())
+                {
+                    Assert.True(Near(img.GetPixel(50, 10), Color.Red));
+                    Assert.True(Near(img.GetPixel(70, 50), Color.Blue));
+                    Assert.True(Near(img.GetPixel(5, 95), Color.Green));
+                    Assert.False(Near(img.GetPixel(50, 50), Color.Blue));
+                }
+
+                pic.Cls();
+                Assert.Equal(0f, pic.GetCurrentX());
+                pic.SetCurrentX(10);
+                pic.SetCurrentY(40);
+                pic.ForeColor = Color.Black;
+                pic.PicturePrint("Hello");
+                Assert.Equal(0f, pic.GetCurrentX());
+                Assert.True(pic.GetCurrentY() > 40f);
+                using (var img = (Bitmap)pic.GetPaintedImage())
+                {
+                    int dark;
+                    Ui.PixelCount(img, Ui.IsDark, out dark);
+                    Assert.True(dark > 5);
+                    Assert.False(Near(img.GetPixel(50, 10), Color.Red));
+                }
+            }
+        }
+
+        [Fact]
+        public void ScaleMapsUserCoordinatesAndScaleXYConvertUnits()
+        {
+            var pic = new PictureBox { Bounds = new Rectangle(30, 30, 100, 100), BackColor = Color.White };
+            using (Ui.Show(pic))
+            {
+                pic.SetAutoRedraw(true);
+                pic.Scale(0.0, 0.0, 10.0, 10.0);
+                pic.Line(0.0, 5.0, 10.0, 5.0, ColorTranslator.ToOle(Color.Red));
+                using (var img = (Bitmap)pic.GetPaintedImage())
+                    Assert.True(Near(img.GetPixel(50, 50), Color.Red));
+                pic.Scale();
+
+                pic.SetScaleMode(Enums.ScaleModeConstants.vbTwips);
+                pic.Line(0, 1200, 1500, 1200, Color.Blue);
+                using (var img = (Bitmap)pic.GetPaintedImage())
+                    Assert.True(Near(img.GetPixel(50, 80), Color.Blue));
+                pic.SetScaleMode(Enums.ScaleModeConstants.vbPixels);
+
+                Assert.Equal(100f, pic.ScaleX(1500f, Enums.ScaleModeConstants.vbTwips, Enums.ScaleModeConstants.vbPixels));
+                Assert.Equal(150f, pic.ScaleX(10f, Enums.ScaleModeConstants.vbPixels, Enums.ScaleModeConstants.vbTwips));
+                Assert.Equal(150f, pic.ScaleY(10f, Enums.ScaleModeConstants.vbPixels, Enums.ScaleModeConstants.vbTwips));
+            }
+        }
+    }
+
+    public class ControlHelperTests
+    {
+        [Fact]
+        public void ItemDataOnListAndComboBoxes()
+        {
+            var list = new ListBox();
+            var combo = new System.Windows.Forms.ComboBox();
+            using (Ui.Show(list, combo))
+            {
+                list.Items.AddRange(new object[] { "a", "b" });
+                combo.Items.AddRange(new object[] { "x", "y" });
+                list.SetItemData(1, 42);
+                combo.SetItemData(0, "7");
+                Assert.Equal(42, list.GetItemData(1));
+                Assert.Equal(0, list.GetItemData(0));
+                Assert.Equal("b", list.Items[1].ToString());
+                Assert.Equal(7, combo.GetItemData(0));
+                Assert.Equal("x", combo.Items[0].ToString());
+            }
+        }
+
+        [Fact]
+        public void FindControlControlArraysTooltipsLocksAndBounds()
+        {
+            var panel = new Panel { Name = "panel" };
+            var label = new Label { Name = "_lblName_0", Text = "t" };
+            var text = new TextBox { Name = "txtName" };
+            panel.Controls.AddRange(new Control[] { label, text });
+            using (var form = Ui.Show(panel))
+            {
+                Assert.Same(label, form.FindControl("_LBLNAME_0"));
+                Assert.Null(form.FindControl("none"));
+
+                var array = new SortedList<int, Label> { { 0, label } };
+                array.LoadCtl(3);
+                Assert.Equal(3, array.Ubound());
+                Assert.Equal(0, array.Lbound());
+                Assert.Same(panel, array[3].Parent);
+                Assert.Equal("t", array[3].Text);
+                Assert.Equal(0, label.GetControlIndex());
+
+                ControlHelper.SetToolTipText(text, "help");
+                Assert.Equal("help", ControlHelper.GetToolTipText(text));
+
+                text.SetLocked(true);
+                Assert.True(text.GetLocked());
+                Assert.True(text.ReadOnly);
+
+                text.Bounds = new Rectangle(1, 2, 30, 40);
+                text.ChangeBounds(5, 0, 10, 0);
+                Assert.Equal(new Rectangle(6, 2, 40, text.Height), text.Bounds);
+            }
+        }
+
+        [Fact]
+        public void MsgBoxIsAnsweredAndInputBoxGivesTextOrEmpty()
+        {
+            Answer.When<Form>(f => Answer.Click(f, "Yes"));
+            Assert.Equal(DialogResult.Yes, ControlHelper.MsgBox("Go on?", CoreEnums.MsgBoxStyle.YesNo | CoreEnums.MsgBoxStyle.Question, "Title"));
+
+            Answer.When<InputBox>(f => { f.Controls.OfType<TextBox>().First().Text = "typed"; Answer.Click(f, "OK"); });
+            Assert.Equal("typed", ControlHelper.InputBox("Name?", "Ask", "default"));
+
+            Answer.When<InputBox>(f => Answer.Click(f, "Cancel"));
+            Assert.Equal("", ControlHelper.InputBox("Name?", "Ask", "default"));
+
+            string shownTitle = null;
+            HostServices.VBHost = new Host();
+            try
+            {
+                Assert.IsType<Host>(HostServices.VBHost);
+                Answer.When<InputBox>(f => { shownTitle = f.Text; Answer.Click(f, "OK"); });
+                Assert.Equal("default", ControlHelper.InputBox("Name?", "", "default"));
+                Assert.Equal("host title", shownTitle);
+            }
+            finally
+            {
+                HostServices.VBHost = null;
+            }
+        }
+
+        private class Host : IVbHost
+        {
+            public IWin32Window GetParentWindow() { return null; }
+            public string GetWindowTitle() { return "host title"; }
+        }
+
+        [Fact]
+        public void PopupMenuShowsTheItemsAndGivesThemBack()
+        {
+            var button = new Button();
+            var menu = new ToolStripMenuItem("File");
+            var open = new ToolStripMenuItem("Open");
+            menu.DropDownItems.AddRange(new ToolStripItem[] { open, new ToolStripMenuItem("Close") });
+            using (Ui.Show(button))
+            {
+                menu.PopupMenu(button, 5, 5);
+                var popup = (ContextMenuStrip)open.Owner;
+                Assert.True(popup.Visible);
+                Assert.Equal(2, popup.Items.Count);
+                popup.Close();
+                Assert.Equal(2, menu.DropDownItems.Count);
+            }
+        }
+    }
+
+    public class FormTrackingTests
+    {
+        [Fact]
+        public void AddNewFormListsShownFormsUntilTheyClose()
+        {
+            var plain = new Form();
+            ControlHelper.AddNewForm(plain);
+            Assert.Contains(plain, ControlHelper.Forms);
+
+            var own = new dorvaVo.GUI.Forms.Form();
+            ControlHelper.AddNewForm(own);
+            Assert.DoesNotContain(own, ControlHelper.Forms);
+            own.Show();
+            Application.DoEvents();
+            Assert.Contains(own, ControlHelper.Forms);
+
+            var tracked = new dorvaVo.GUI.Forms.Form();
+            ApplicationFormState.AddNewForm(tracked);
+            tracked.Show();
+            Application.DoEvents();
+            Assert.Contains(tracked, ApplicationFormState.Forms);
+
+            plain.Show();
+            plain.Close();
+            own.Close();
+            tracked.Close();
+            Application.DoEvents();
+            Assert.DoesNotContain(plain, ControlHelper.Forms);
+            Assert.DoesNotContain(own, ControlHelper.Forms);
+            Assert.DoesNotContain(tracked, ApplicationFormState.Forms);
+        }
+
+        [Fact]
+        public void CloseFormHidesModalAndClosesModeless()
+        {
+            var modal = new Form();
+            Answer.When<Form>(f => ControlHelper.CloseForm(f));
+            modal.ShowDialog();
+            Assert.False(modal.Visible);
+            Assert.False(modal.IsDisposed);
+
+            var modeless = new dorvaVo.GUI.Forms.Form();
+            bool closed = false;
+            modeless.FormClosed += (s, e) => closed = true;
+            modeless.Show();
+            ApplicationFormState.CloseForm(modeless);
+            Assert.True(closed);
+        }
+
+        [Fact]
+        public void ControlArrayIndexAndCloseReason()
+        {
+            Assert.Equal(3, ApplicationFormState.GetControlArrayIndex(new TextBox { Name = "txt_3" }));
+            Assert.Equal(3, new TextBox { Name = "txt_3" }.GetControlArrayIndex());
+            Assert.Equal(-1, ApplicationFormState.GetControlArrayIndex(new TextBox { Name = "txt" }));
+
+            var form = new dorvaVo.GUI.Forms.Form();
+            Enums.CloseReason reason = Enums.CloseReason.None;
+            form.FormClosing += (s, e) => reason = e.GetReason(s);
+            form.Show();
+            form.Close();
+            Assert.Equal(Enums.CloseReason.UserClickedX, reason);
+        }
+    }
+
+    public class ResizerTests
+    {
+        [Fact]
+        public void GrowingTheFormScalesChildrenAndBeforeResizeCanKeepTheSize()
+        {
+            var button = new Button { Bounds = new Rectangle(10, 10, 60, 20), Font = new Font(FontFamily.GenericSansSerif, 8f) };
+            var kept = new Button { Bounds = new Rectangle(10, 50, 60, 20) };
+            using (var form = new dorvaVo.GUI.Forms.Form())
+            {
+                form.Controls.AddRange(new Control[] { button, kept });
+                form.Show();
+                var resizer = new Resizer(form);
+                resizer.BeforeResize += (s, e) => { if (e.Control == kept) e.ResizeOptions.ApplyNewSize = false; };
+                form.Size = new Size(form.Width * 2, form.Height * 2);
+                Application.DoEvents();
+
+                Assert.Equal(120, button.Width);
+                Assert.Equal(20, button.Left);
+                Assert.True(button.Font.Size > 15f);
+                Assert.Equal(60, kept.Width);
+                Assert.Equal(100, kept.Top);
+            }
+        }
+    }
+}

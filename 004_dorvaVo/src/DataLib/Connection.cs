@@ -262,15 +262,15 @@ namespace dorvaVo.DataLib
       }
     }
     /// <summary>
-    /// Creates a SqlConnection on first use. While the connection is closed, every read copies the
-    /// current ConnectionString into it; once open, it is left as it is.
+    /// Creates the provider's connection on first use. While the connection is closed, every read
+    /// copies the current ConnectionString into it; once open, it is left as it is.
     /// </summary>
     public DbConnection DbConnection
     {
       get
       {
         if (_dbConnection == null)
-          _dbConnection = new System.Data.SqlClient.SqlConnection(ConnectionString);
+          _dbConnection = CreateDbConnection();
         else if (_dbConnection.State == ConnectionState.Closed)
           _dbConnection.ConnectionString = ConnectionString;
         return _dbConnection;

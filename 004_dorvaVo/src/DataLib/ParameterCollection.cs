@@ -107,7 +107,7 @@ namespace dorvaVo.DataLib {
 		public System.Collections.IEnumerator GetEnumerator() {
 			// Enumerates the wrapped command's parameters directly, so changes made to the command
 			// are visible here.
-			return _command.Parameters.AsQueryable().GetEnumerator();
+			return _command.Parameters.GetEnumerator();
 		}
 		public virtual void Refresh() {
 

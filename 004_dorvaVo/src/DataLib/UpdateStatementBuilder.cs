@@ -68,7 +68,7 @@ namespace dorvaVo.DataLib
 				// Use the column as a parameter if the key column only
 				useParameterInWhereClause = true;
 			}
-			else if (!TableInfo.HasPrimaryKey && !useParameterInSetClause)
+			else if (!TableInfo.HasPrimaryKey)
 			{
 				// Table does not have a primary key
 				// ALL columns must be used as parameters including long columns

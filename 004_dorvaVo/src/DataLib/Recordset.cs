@@ -333,7 +333,11 @@ namespace dorvaVo.DataLib
           throw;
         }
       }
+      // Accepting drops the deleted rows, so the cursor is put back on the row it was on.
+      DataRow current = AbsolutePosition >= 0 && AbsolutePosition < Table.Rows.Count ? Table.Rows[AbsolutePosition] : null;
       Table.AcceptChanges();
+      if (current != null && current.RowState != DataRowState.Detached)
+        AbsolutePosition = Table.Rows.IndexOf(current);
       PendingUpdates = false;
     }
 

@@ -1,5 +1,5 @@
 using dorvaVo.GUI;
-using dorvaVo.GUI.Enums;
+using static dorvaVo.GUI.Enums;
 using System;
 using System.Drawing;
 using System.Drawing.Printing;
@@ -44,6 +44,7 @@ namespace dorvaVo.MSComDlg
                 _fileName = value;
             }
         }
+        public string[] FileNames => _fileNames;
         public string Filter
         {
             get => _filter;

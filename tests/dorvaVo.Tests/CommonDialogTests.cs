@@ -13,19 +13,32 @@ namespace dorvaVo.Tests
     /// </summary>
     public class CommonDialogTests
     {
+        /// <summary>
+        /// A folder of the test's own, so the file dialogs list nothing else.
+        /// </summary>
+        private static string Folder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "dorvaVo-dialog-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        private static void Choose(Form fileDialog, string file, string button)
+        {
+            fileDialog.Controls.OfType<System.Windows.Forms.ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+            Answer.Click(fileDialog, button);
+        }
+
         [Fact]
         public void ShowOpenGivesTheChosenFileAndACancelKeepsIt()
         {
-            string file = Path.Combine(Path.GetTempPath(), "dorvaVo-open-" + Guid.NewGuid().ToString("N") + ".txt");
+            string folder = Folder();
+            string file = Path.Combine(folder, "open.txt");
             File.WriteAllText(file, "x");
             try
             {
-                var dialog = new CommonDialog { InitialDirectory = Path.GetTempPath() };
-                Answer.When<Form>(f =>
-                {
-                    f.Controls.OfType<System.Windows.Forms.ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                    Answer.Click(f, "Open");
-                });
+                var dialog = new CommonDialog { InitialDirectory = folder };
+                Answer.When<Form>(f => Choose(f, file, "Open"));
                 dialog.ShowOpen();
                 Assert.Equal(file, dialog.FileName);
                 Assert.Equal(new[] { file }, dialog.FileNames);
@@ -40,26 +53,24 @@ namespace dorvaVo.Tests
             }
             finally
             {
-                File.Delete(file);
+                Directory.Delete(folder, true);
             }
         }
 
         [Fact]
         public void ShowSaveGivesTheChosenNameAndACancelClearsIt()
         {
-            string file = Path.Combine(Path.GetTempPath(), "dorvaVo-save-" + Guid.NewGuid().ToString("N") + ".txt");
-            var dialog = new CommonDialog { InitialDirectory = Path.GetTempPath() };
-            Answer.When<Form>(f =>
-            {
-                f.Controls.OfType<System.Windows.Forms.ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                Answer.Click(f, "Save");
-            });
+            string folder = Folder();
+            string file = Path.Combine(folder, "save.txt");
+            var dialog = new CommonDialog { InitialDirectory = folder };
+            Answer.When<Form>(f => Choose(f, file, "Save"));
             dialog.ShowSave();
             Assert.Equal(file, dialog.FileName);
 
             Answer.When<Form>(f => Answer.Click(f, "Cancel"));
             dialog.ShowSave();
             Assert.Equal("", dialog.FileName);
+            Directory.Delete(folder, true);
         }
 
         [Fact]

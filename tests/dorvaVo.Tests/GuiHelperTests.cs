@@ -15,14 +15,15 @@ namespace dorvaVo.Tests
     internal static class Answer
     {
         /// <summary>
-        /// Runs act on the thread of the first shown form of type T, once it is open.
+        /// Runs act on the thread of the first form of type T shown after this call, once it is open.
         /// </summary>
         public static void When<T>(Action<T> act) where T : Form
         {
+            var before = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList();
             System.Threading.Timer timer = null;
             timer = new System.Threading.Timer(_ =>
             {
-                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.IsHandleCreated);
+                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.IsHandleCreated && !before.Contains(f));
                 if (form == null) return;
                 timer.Dispose();
                 form.BeginInvoke((Action)(() => act(form)));

@@ -42,8 +42,6 @@ namespace dorvaVo.DataLib
 
 			var providerType = ConversionHelper.ToInt32OrDefault(schemaRow[SchemaTableColumn.ProviderType], 0);
 
-			var useParameterInSetClause = false;
-
 			// Make sure column is not read only (computed column)
 			// Use .Equals to compare since the columns can be arrays (TIMESTAMP column) and != only returns true for 2 exactly identical references.
 			var currentValue = Row[columnIndex, DataRowVersion.Current];
@@ -53,7 +51,6 @@ namespace dorvaVo.DataLib
 			// the original value keeps Equals from being called on null.
 			if (!ConversionHelper.ToBooleanOrDefault(schemaRow[SchemaTableColumnExtended.IsReadOnly], false) && currentValue != originalValue && (originalValue != null && !originalValue.Equals(currentValue)))
 			{
-				useParameterInSetClause = true;
 				parameterCount = AddToQueryClauseAndCreateParameterInfo(schemaRow, providerType, currentValue, SetClause, parameterCount, "[{0}]={1}");
 			}
 

@@ -154,7 +154,8 @@ public sealed class Engine : IDisposable
         }
         if (rpc)
         {
-            w.Token(0x79, null, BitConverter.GetBytes(0));
+            w.Byte(0x79);
+            w.Bytes(BitConverter.GetBytes(0));
             w.Done(DoneProc, failed ? DoneError : (ushort)0, 0, 0);
         }
         else if (statements.Count == 0)
@@ -441,16 +442,11 @@ public sealed class Tokens
     /// <summary>
     /// A token with a two-byte length before its body.
     /// </summary>
-    public void Token(byte token, Action<Tokens> body, byte[] fixedBody = null)
+    public void Token(byte token, Action<Tokens> body)
     {
         var inner = new Tokens();
-        body?.Invoke(inner);
+        body(inner);
         Byte(token);
-        if (fixedBody != null)
-        {
-            Bytes(fixedBody);
-            return;
-        }
         byte[] bytes = inner.ToArray();
         UShort(bytes.Length);
         Bytes(bytes);

@@ -30,6 +30,30 @@ namespace dorvaVo.Tests
             Assert.Equal(3, col.Count);
             Assert.Equal("c", col[2]);
             Assert.Throws<IndexOutOfRangeException>(() => col["missing"]);
+            Assert.False(col.Contains("kb"));
+            Assert.DoesNotContain("kb", col.Keys);
+        }
+
+        [Fact]
+        public void KeysFollowTheirItemsAndPositionsTakeAnyNumber()
+        {
+            var col = new Collection<string>();
+            col.Add("a", "ka");
+            col.Add("y", "ky");
+            col.Add("x", null, "ky");
+            col.Add("z", null, null, "ky");
+            Assert.Equal(new[] { "a", "x", "y", "z" }, System.Linq.Enumerable.Cast<string>(col));
+            Assert.Equal("x", col[(object)2L]);
+            Assert.Equal("y", col[(object)3.0]);
+
+            col["ka"] = "A";
+            Assert.Equal("A", col["ka"]);
+            col.Remove(1);
+            Assert.False(col.Contains("ka"));
+
+            col.Clear();
+            Assert.Equal(0, col.Count);
+            Assert.Throws<ArgumentOutOfRangeException>(() => col[1]);
         }
     }
 
@@ -48,6 +72,10 @@ namespace dorvaVo.Tests
             Assert.Equal(0.0, ConversionHelper.ToDbl("abc"));
             Assert.Equal(0.0, ConversionHelper.ToDbl(DBNull.Value));
             Assert.Equal(7.0, ConversionHelper.Val(7));
+            Assert.Equal(12.0, ConversionHelper.Val("12abc"));
+            Assert.Equal(123.0, ConversionHelper.Val("1 2 3"));
+            Assert.Equal("-.5", ConversionHelper.Str(-0.5));
+            Assert.Equal(" .5", ConversionHelper.Str(0.5));
 
             Assert.Equal("5", ConversionHelper.ToStr(5));
             Assert.Equal("1.5", ConversionHelper.ToStr(1.500m));
@@ -62,8 +90,11 @@ namespace dorvaVo.Tests
             {
                 Assert.Equal(42, ConversionHelper.ToInt(box));
                 Assert.Equal(42.0, ConversionHelper.ToDbl(box));
+                Assert.Equal("42", ConversionHelper.ToStr(box));
             }
             Assert.Equal(System.Drawing.Color.Red.ToArgb(), ConversionHelper.ToInt(System.Drawing.Color.Red));
+            Assert.Equal(-65536L, ConversionHelper.ToLng(System.Drawing.Color.Red));
+            Assert.Equal(-65536m, ConversionHelper.ToDec(System.Drawing.Color.Red));
         }
 
         [Fact]
@@ -72,9 +103,12 @@ namespace dorvaVo.Tests
             Assert.Equal(new DateTime(1899, 12, 31, 12, 0, 0), ConversionHelper.ToDateTime(1.5));
             Assert.Equal(DateTimeHelper.MinDate, ConversionHelper.ToDateTime((object)DBNull.Value));
             Assert.Equal(new DateTime(2021, 3, 7), ConversionHelper.ToDateTime((object)"2021-03-07"));
+            Assert.Equal(44262L, ConversionHelper.ToLng(new DateTime(2021, 3, 7, 18, 0, 0)));
 
             Assert.Equal(0.0, ConversionHelper.DBNullToValue<double>(DBNull.Value));
             Assert.Equal(0, ConversionHelper.DBNullToValue<int>(DBNull.Value));
+            Assert.Equal(0m, ConversionHelper.DBNullToValue<decimal>(DBNull.Value));
+            Assert.Equal("", ConversionHelper.DBNullToValue<string>(DBNull.Value));
             Assert.Equal(7, ConversionHelper.DBNullToValue<int>("7"));
         }
 

@@ -69,13 +69,13 @@ namespace dorvaVo.Core
             }
             else
             {
-               // Reached only for non-string input the converter rejects; an argument that is
-               // neither a string nor a char fails on this cast.
-               if ((Index as string) == null && (char)Index == 0)
+               // Reached only for non-string input the converter rejects; a number of another type
+               // (a VB Long, Integer or Double) is converted to a position.
+               if ((Index as string) == null && !(Index is char))
                {
                   if (!(Index is char[]))
                   {
-                     try { ConversionHelper.ToInt(Index); }
+                     try { return ConversionHelper.ToInt(Index); }
                      catch (StackOverflowException) { throw; }
                      catch (OutOfMemoryException) { throw; }
                      catch (System.Threading.ThreadAbortException) { throw; }
@@ -83,8 +83,6 @@ namespace dorvaVo.Core
                      {
                         throw new ArgumentException("Argument_InvalidValue1");
                      }
-                     // The cast succeeds only for a boxed int, which returned earlier.
-                     return (int)Index;
                   }
                }
                // -1 means "not found" and makes the indexer throw IndexOutOfRangeException.
@@ -108,11 +106,12 @@ namespace dorvaVo.Core
       #region IList Members
 
       /// <summary>
-      /// Only the key map is emptied; list items and the placeholder stay, so Count is unchanged.
+      /// Empties the key map and the list; only the placeholder stays.
       /// </summary>
       public void Clear()
       {
          keyData.Clear();
+         listData.RemoveRange(OneBased ? 1 : 0, Count);
       }
 
       /// <summary>
@@ -166,12 +165,11 @@ namespace dorvaVo.Core
          else
          {
             int nIndex = -1;
-            // A position given as a string is passed to the converter, so "3" counts as 3, never
-            // as a key.
-            if (beforeIndex != null) nIndex = GetFromIndex(beforeIndex);
+            // A position given as a string is a key, as in VB.
+            if (beforeIndex != null) nIndex = GetIndex(beforeIndex);
             // afterIndex wins when both are given. Inserting after position 2 puts the item at
             // list index 3.
-            if (afterIndex != null) nIndex = GetFromIndex(afterIndex) + 1;
+            if (afterIndex != null) nIndex = GetIndex(afterIndex) + 1;
 
             // An unconvertible position gives -1 and the item is appended to the end.
             if ((nIndex == -1)) listData.Add(value); else listData.Insert(nIndex, value);
@@ -188,10 +186,12 @@ namespace dorvaVo.Core
 
       /// <summary>
       /// The index goes to the list as given, so 1 is the first real item and 0 removes the
-      /// placeholder.
+      /// placeholder. The key that points at the removed item goes with it.
       /// </summary>
       public void Remove(int index)
       {
+         foreach (string key in keyData.Keys)
+            if (GetFromKey(key) == index) { keyData.Remove(key); break; }
          listData.RemoveAt(index);
       }
 
@@ -200,8 +200,9 @@ namespace dorvaVo.Core
          if (keyData.ContainsKey(key))
          {
             // Removes the first equal value in the list, which may be a different item than the
-            // keyed one; the key itself stays in the map.
+            // keyed one, and the key.
             listData.Remove(keyData[key]);
+            keyData.Remove(key);
          }
       }
 
@@ -234,8 +235,9 @@ namespace dorvaVo.Core
          {
             int nIndex = GetIndex(Index_Or_Key);
             if (nIndex == -1) throw  new System.IndexOutOfRangeException("Index of array was out of range, or key not found");
-            // Replaces the list item only; a key pointing at the old value keeps the old value.
+            // Set through a key, the key gives the new value too.
             listData[nIndex] = value;
+            if (Index_Or_Key is string) keyData[(string)Index_Or_Key] = value;
          }
       }
       #endregion
@@ -283,8 +285,7 @@ namespace dorvaVo.Core
       //---------------------------------------------------------------------------
       IEnumerator<KeyValuePair<string, T>> IEnumerable<KeyValuePair<string, T>>.GetEnumerator()
       {
-         // Both enumerators exposed through the interfaces walk the key map, not the positional
-         // list, so unkeyed items are skipped.
+         // The typed key/value enumerator walks the key map, so unkeyed items are skipped.
          return keyData.GetEnumerator();
       }
       //---------------------------------------------------------------------------
@@ -302,7 +303,7 @@ namespace dorvaVo.Core
       //---------------------------------------------------------------------------
       IEnumerator IEnumerable.GetEnumerator()
       {
-         return keyData.GetEnumerator();
+         return GetEnumerator();
       }
 
       #endregion  

@@ -139,14 +139,14 @@ namespace dorvaVo.Core
         }
 
         /// <summary>
-        /// DBNull becomes 0, converted like any other value to int, double, short or float.
+        /// DBNull gives the type's empty value: "" for text, zero for numbers.
         /// </summary>
         public static T DBNullToValue<T>(object val)
         {
             Type typeFromHandle = typeof(T);
             if (val is DBNull)
             {
-                val = 0;
+                return typeFromHandle == typeof(string) ? (T)(object)"" : default(T);
             }
             if (typeFromHandle == typeof(int))
             {
@@ -671,6 +671,7 @@ namespace dorvaVo.Core
 
         public static double Val(this object obj)
         {
+            if (obj is string) return Microsoft.VisualBasic.Conversion.Val((string)obj);
             return ConversionHelper.ToDbl(obj);
         }
 
@@ -696,7 +697,7 @@ namespace dorvaVo.Core
 
         /// <summary>
         /// Numbers come out with a leading space when not negative and without the zero before the
-        /// point, so 5 gives " 5" and 0.5 gives " .5". DBNull gives "Null", and other non-numeric
+        /// point, so 5 gives " 5", 0.5 gives " .5" and -0.5 gives "-.5". DBNull gives "Null", and other non-numeric
         /// types throw.
         /// </summary>
         public static string Str(this object obj)
@@ -715,9 +716,9 @@ namespace dorvaVo.Core
             }
             double value = ConversionHelper.Val(obj);
             string text = ConversionHelper.ToStr(value);
-            if (text.StartsWith("0."))
+            if (text.StartsWith("0.") || text.StartsWith("-0."))
             {
-                text = text.Substring(1);
+                text = text.Remove(text.IndexOf('0'), 1);
             }
             if (text.Length > 0 && !text.StartsWith("-"))
             {
@@ -746,6 +747,7 @@ namespace dorvaVo.Core
         /// </summary>
         public static string ToStr(this object obj)
         {
+            obj = obj.ProperObject();
             if (obj == null || Convert.IsDBNull(obj))
             {
                 return "";
@@ -951,14 +953,11 @@ namespace dorvaVo.Core
             {
                 Type type = obj.GetType();
                 MethodInfo method = type.GetMethod("ToArgb");
-                // Invoke returns a boxed int, so this unboxing cast to long throws
-                // InvalidCastException for colours.
-                return (long)method.Invoke(obj, new object[0]);
+                return Convert.ToInt64(method.Invoke(obj, new object[0]));
             }
-            // Dates always give -1, unlike ToInt and ToDbl, which return the OA value.
             if (obj is DateTime && obj != null)
             {
-                return -1L;
+                return (long)Math.Floor(((DateTime)obj).ToOADate());
             }
             if (obj == null || Convert.IsDBNull(obj) || !InformationHelper.IsNumeric(obj))
             {
@@ -1005,9 +1004,7 @@ namespace dorvaVo.Core
             {
                 Type type = obj.GetType();
                 MethodInfo method = type.GetMethod("ToArgb");
-                // Invoke returns a boxed int, and the unboxing cast to decimal throws
-                // InvalidCastException.
-                return (decimal)method.Invoke(obj, new object[0]);
+                return Convert.ToDecimal(method.Invoke(obj, new object[0]));
             }
             if (obj == null || Convert.IsDBNull(obj) || !InformationHelper.IsNumeric(obj))
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
@@ -125,6 +126,19 @@ namespace dorvaVo.Tests
                 rs.MovePrevious();
                 Assert.True(rs.BOF);
                 Assert.Equal(SqlDbType.NVarChar, rs.Fields["name"].ProviderDbType);
+
+                rs.MoveFirst();
+                Assert.Equal("bo", rs.Fields["name"].GetChunk(2));
+                Assert.Equal("lt", rs.Fields["name"].GetChunk(3));
+                Assert.Null(rs.Fields["name"].GetChunk(2));
+                connection.Execute($"CREATE TABLE Blob_{table} (data VARBINARY(10) NULL)");
+                var insert = new Command { Connection = connection, CommandText = $"INSERT Blob_{table} (data) VALUES (@data)" };
+                insert.Parameters.Add(new SqlParameter("@data", new byte[] { 1, 2, 3 }));
+                insert.Execute();
+                rs.Open($"SELECT data FROM Blob_{table}", connection);
+                Assert.Equal(new byte[] { 1, 2 }, rs.Fields[0].GetChunk(2));
+                Assert.Equal(new byte[] { 3 }, rs.Fields[0].GetChunk(2));
+                Assert.Null(rs.Fields[0].GetChunk(2));
             }
         }
 
@@ -154,6 +168,67 @@ namespace dorvaVo.Tests
         }
 
         [Fact]
+        public void NullsAreSavedAndFindRowsOfATableWithoutAKey()
+        {
+            using (var connection = Db.Open())
+            {
+                string table = "Loose_" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                connection.Execute($"CREATE TABLE {table} (name NVARCHAR(20) NULL, made DATETIME NULL, qty INT NULL)");
+                connection.Execute($"INSERT {table} (name, made, qty) VALUES ('a', '2020-01-02 00:00:00.000', 1); INSERT {table} (name, qty) VALUES ('b', 2)");
+                var rs = new Recordset();
+                rs.Open($"SELECT name, made, qty FROM {table} ORDER BY qty", connection);
+
+                rs.Fields["name"].Value = null;
+                rs.Fields["made"].Value = DBNull.Value;
+                Assert.Equal(DBNull.Value, rs.Fields["made"].Value);
+                rs.Update();
+                Assert.Equal(1L, Db.Scalar(connection, $"SELECT COUNT(*) FROM {table} WHERE name IS NULL AND made IS NULL"));
+
+                rs.MoveNext();
+                rs.Fields["qty"].Value = 20;
+                rs.Update();
+                Assert.Equal(20, Db.Scalar(connection, $"SELECT qty FROM {table} WHERE name = 'b'"));
+                rs.MoveFirst();
+                rs.Delete();
+                rs.Update();
+                Assert.False(connection.HasErrors);
+                Assert.Equal(1L, Db.Scalar(connection, $"SELECT COUNT(*) FROM {table}"));
+            }
+        }
+
+        [Fact]
+        public void EventsAreRaisedAroundChangesAndCancelKeepsTheValue()
+        {
+            using (var connection = Db.Open())
+            {
+                string table = Db.Items(connection);
+                var rs = new Recordset();
+                var seen = new List<string>();
+                rs.WillChangeField += (s, e) =>
+                {
+                    seen.Add("will field");
+                    if (Equals(((IField[])e.fields)[0].Name, "qty")) e.adStatus = EventStatusEnum.adStatusCancel;
+                };
+                rs.FieldChangeComplete += (s, e) => seen.Add("field done");
+                rs.WillChangeRecord += (s, e) => seen.Add("will " + e.adReason);
+                rs.RecordChangeComplete += (s, e) => seen.Add("done " + e.adReason);
+                rs.RecordsetChangeComplete += (s, e) => seen.Add("recordset " + e.adReason);
+                rs.Open($"SELECT id, name, qty FROM {table} ORDER BY id", connection);
+
+                rs.Fields["qty"].Value = 50;
+                Assert.Equal(3, rs.Fields["qty"].Value);
+                rs.Fields["name"].Value = "rivet";
+                Assert.Equal("rivet", rs.Fields["name"].Value);
+                rs.Delete();
+                rs.AddNew();
+                rs.Update();
+                rs.Close();
+                Assert.Equal(new[] { "will field", "will field", "field done", "will adRsnDelete", "done adRsnDelete",
+                    "will adRsnAddNew", "done adRsnAddNew", "will adRsnUpdate", "done adRsnUpdate", "recordset adRsnClose" }, seen);
+            }
+        }
+
+        [Fact]
         public void ARowChangedUnderneathIsRecordedAsAnError()
         {
             using (var connection = Db.Open())
@@ -167,6 +242,13 @@ namespace dorvaVo.Tests
                 rs.Fields["qty"].Value = 1;
                 rs.Update();
                 Assert.Contains("Row cannot be located", connection.Errors.Single().Description);
+
+                rs.AddNew();
+                rs.Fields["qty"].Value = 9;
+                rs.Update();
+                Assert.Equal(2, connection.Errors.Count);
+                Assert.Equal(DataRowState.Added, rs.CurrentRow.RowState);
+                Assert.Equal(0L, Db.Scalar(connection, $"SELECT COUNT(*) FROM {table} WHERE qty = 9"));
             }
         }
 
@@ -208,6 +290,22 @@ namespace dorvaVo.Tests
                 Assert.True(second.ConnectionIsOpen);
                 Assert.Equal(3, second.Execute($"SELECT * FROM {table}").RecordCount);
                 second.Connection.Close();
+            }
+        }
+
+        [Fact]
+        public void ACommandMadeBeforeBeginTransRunsInTheTransaction()
+        {
+            using (var connection = Db.Open())
+            {
+                string table = Db.Items(connection);
+                var command = new Command { Connection = connection, CommandText = $"UPDATE {table} SET qty = @qty WHERE name = 'bolt'" };
+                command.Parameters.Add(new SqlParameter("@qty", 40));
+                connection.BeginTrans();
+                ((Command<Connection>)command).Execute();
+                Assert.Equal(40, Db.Scalar(connection, $"SELECT qty FROM {table} WHERE name = 'bolt'"));
+                connection.RollbackTrans();
+                Assert.Equal(3, Db.Scalar(connection, $"SELECT qty FROM {table} WHERE name = 'bolt'"));
             }
         }
 

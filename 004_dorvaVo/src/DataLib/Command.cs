@@ -84,12 +84,12 @@ namespace dorvaVo.DataLib
     }
 
     /// <summary>
-    /// Runs only the CommandText on the connection; parameters, transaction and CommandType are not
-    /// passed along.
+    /// Runs the command itself, with its parameters and CommandType, on the connection.
     /// </summary>
     public IRecordset Execute()
     {
-      return Connection.Execute(this.CommandText);
+      int recordsAffected = 0;
+      return Execute(_command, ref recordsAffected, ExecuteOptionEnum.adOptionUnspecified);
     }
     #endregion
 

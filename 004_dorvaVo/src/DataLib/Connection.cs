@@ -276,6 +276,10 @@ namespace dorvaVo.DataLib
         return _dbConnection;
       }
     }
+    /// <summary>
+    /// The transaction BeginTrans started, until it is committed or rolled back.
+    /// </summary>
+    public DbTransaction DbTransaction => _transaction;
     public Errors Errors { get; private set; }
     public bool HasErrors
     {

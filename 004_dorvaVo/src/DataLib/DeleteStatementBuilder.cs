@@ -36,7 +36,7 @@ namespace dorvaVo.DataLib {
 			// Without a primary key every column goes into the WHERE clause; otherwise only key
 			// columns. Original row values are used so the match finds the stored row.
 			if(!TableInfo.HasPrimaryKey || schemaRow[SchemaTableColumn.IsKey].ToBooleanOrDefault())
-				parameterCount = AddToQueryClauseAndCreateParameterInfo(schemaRow, columnType, fieldValue, WhereClause, parameterCount, "[{0}]={1}");
+				parameterCount = AddToWhereClause(schemaRow, columnType, fieldValue, WhereClause, parameterCount);
 		}
 	}
 }

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Data.Common;
 using System.Data;
+using System.Linq;
 using dorvaVo.Core;
 
 namespace dorvaVo.DataLib {
@@ -77,11 +78,13 @@ namespace dorvaVo.DataLib {
 				if(Recordset.CursorLocation == CursorLocationEnum.adUseServer)
 					throw new Exception("Current Recordset does not support updating.");
 				if(oValue == null) oValue = DBNull.Value;
+				// A handler of the recordset's WillChangeField event may cancel the change.
+				if(!Recordset.OnWillChangeField(this)) return;
 				// Assigning a value equal to the current one does nothing, so no pending update is
-				// flagged.
+				// flagged. DBNull is stored as it is, as NULL.
 				if(!Recordset.CurrentRow[Ordinal].Equals(oValue)) {
-					oValue = CleanValue(oValue);
-					oValue = ConvertToType(oValue, Recordset.Fields[Ordinal].DataType);
+					if(!(oValue is DBNull))
+						oValue = ConvertToType(CleanValue(oValue), Recordset.Fields[Ordinal].DataType);
 					Recordset.CurrentRow.BeginEdit();
 					Recordset.CurrentRow[Ordinal] = oValue;
 					Recordset.CurrentRow.EndEdit();
@@ -91,6 +94,7 @@ namespace dorvaVo.DataLib {
 						Recordset.Parent.PendingUpdates = true;
 					}
 				}
+				Recordset.OnFieldChangeComplete(this);
 			}
 		}
 
@@ -150,8 +154,27 @@ namespace dorvaVo.DataLib {
 
 		public int Attributes { get; set; }
 
+		private DataRow _chunkRow;
+		private int _chunkOffset;
+
+		/// <summary>
+		/// The next Length characters of a text value, or bytes of a binary one, call after call on
+		/// the same row; null when nothing is left.
+		/// </summary>
 		public object GetChunk(int Length) {
-			return null;
+			if(_chunkRow != Recordset.CurrentRow) {
+				_chunkRow = Recordset.CurrentRow;
+				_chunkOffset = 0;
+			}
+			var value = Value;
+			var bytes = value as byte[];
+			string text = bytes == null ? ConversionHelper.ToStr(value) : null;
+			int size = bytes != null ? bytes.Length : text.Length;
+			if(_chunkOffset >= size) return null;
+			int count = Math.Min(Length, size - _chunkOffset);
+			object chunk = bytes != null ? (object)bytes.Skip(_chunkOffset).Take(count).ToArray() : text.Substring(_chunkOffset, count);
+			_chunkOffset += count;
+			return chunk;
 		}
 
 		public abstract TDbTypeEnum ProviderDbType { get; }

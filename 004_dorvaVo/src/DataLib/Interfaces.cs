@@ -49,6 +49,8 @@ namespace dorvaVo.DataLib
     IRecordset Parent { get; }
     bool PendingUpdates { get; set; }
     DbParameter CreateParameterWithProviderDbType(string parameterName, int providerType, object value);
+    bool OnWillChangeField(IField field);
+    void OnFieldChangeComplete(IField field);
   }
 
   public interface IField

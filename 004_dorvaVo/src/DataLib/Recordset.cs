@@ -120,6 +120,9 @@ namespace dorvaVo.DataLib
         ActiveConnection.Open();
       if (command.Connection == null)
         command.Connection = ActiveConnection.DbConnection;
+      // A command runs in the transaction its connection has now, whenever it was assigned.
+      if (ActiveConnection.DbTransaction != null)
+        command.Transaction = ActiveConnection.DbTransaction;
 
       DataTable schema = null, table = null;
       try
@@ -174,6 +177,7 @@ namespace dorvaVo.DataLib
       _fields = null;
       _open = false;
       AbsolutePosition = -1;
+      OnRecordsetChangeComplete(EventReasonEnum.adRsnClose);
     }
 
     /// <summary>
@@ -298,29 +302,41 @@ namespace dorvaVo.DataLib
     {
       if (Table == null)
         InitializeRecordsetData();
+      OnWillChangeRecord(EventReasonEnum.adRsnAddNew, 1);
       Table.Rows.Add(Table.NewRow());
       AbsolutePosition = Table.Rows.Count - 1;
+      OnRecordChangeComplete(EventReasonEnum.adRsnAddNew, 1);
     }
 
     public void Delete()
     {
+      OnWillChangeRecord(EventReasonEnum.adRsnDelete, 1);
       CurrentRow.Delete();
+      OnRecordChangeComplete(EventReasonEnum.adRsnDelete, 1);
     }
 
     /// <summary>
     /// Saves deleted, changed and added rows, in that order, each kind as one batch on the active
-    /// connection, and accepts them. A recordset with no connection only accepts them.
+    /// connection, and accepts them. An added row that makes no valid INSERT (a required column
+    /// left empty) is not saved: it is recorded in the connection's Errors and stays unaccepted.
+    /// A recordset with no connection only accepts them.
     /// </summary>
     public void Update()
     {
       if (Table == null)
         return;
+      int changed = Table.Rows.Cast<DataRow>().Count(r => r.RowState != DataRowState.Unchanged);
+      OnWillChangeRecord(EventReasonEnum.adRsnUpdate, changed);
+      var unsaved = new List<DataRow>();
       if (ActiveConnection != null)
       {
         var commands = new List<IRecordsetCommand>();
         AddCommand(commands, new DeleteCommandBuilder(), DataRowState.Deleted);
         AddCommand(commands, new UpdateCommandBuilder(), DataRowState.Modified);
         AddCommand(commands, new InsertCommandBuilder(), DataRowState.Added);
+        unsaved = Table.Rows.Cast<DataRow>().Where(r => r.RowState == DataRowState.Added).Except(commands.SelectMany(c => c.AffectedRows)).ToList();
+        foreach (DataRow row in unsaved)
+          ActiveConnection.AddError("There was an error inserting new rows into the database.");
         LinkTransaction(commands, ActiveConnection);
         try
         {
@@ -335,10 +351,12 @@ namespace dorvaVo.DataLib
       }
       // Accepting drops the deleted rows, so the cursor is put back on the row it was on.
       DataRow current = AbsolutePosition >= 0 && AbsolutePosition < Table.Rows.Count ? Table.Rows[AbsolutePosition] : null;
-      Table.AcceptChanges();
+      foreach (DataRow row in Table.Rows.Cast<DataRow>().Except(unsaved).ToList())
+        row.AcceptChanges();
       if (current != null && current.RowState != DataRowState.Detached)
         AbsolutePosition = Table.Rows.IndexOf(current);
       PendingUpdates = false;
+      OnRecordChangeComplete(EventReasonEnum.adRsnUpdate, changed);
     }
 
     private void AddCommand(List<IRecordsetCommand> commands, RecordsetCommandBuilder builder, DataRowState state)
@@ -357,6 +375,21 @@ namespace dorvaVo.DataLib
     #endregion
 
     #region Provider hooks
+
+    /// <summary>
+    /// Called before and after a field's value is assigned, around AddNew, Delete and Update, and
+    /// after Close; a provider's recordset raises its ADO events here. OnWillChangeField gives
+    /// false when a handler cancelled the change.
+    /// </summary>
+    public virtual bool OnWillChangeField(IField field) => true;
+
+    public virtual void OnFieldChangeComplete(IField field) { }
+
+    protected virtual void OnWillChangeRecord(EventReasonEnum reason, int records) { }
+
+    protected virtual void OnRecordChangeComplete(EventReasonEnum reason, int records) { }
+
+    protected virtual void OnRecordsetChangeComplete(EventReasonEnum reason) { }
 
     /// <summary>
     /// Adds what the provider knows beyond the reader's schema, such as HasDefaultValue.

@@ -42,5 +42,17 @@ namespace dorvaVo.DataLib
       ParameterInfos.Add(new ParameterInfo(parameterName, providerType, value, schemaRow[SchemaTableColumnExtended.AllowDBNull].ToBooleanOrDefault()));
       return parameterCount + 1;
     }
+
+    /// <summary>
+    /// Adds "[column]=@pN" to a WHERE clause; a NULL value, which never equals a parameter, is
+    /// matched with IS NULL and takes no parameter.
+    /// </summary>
+    protected int AddToWhereClause(DataRow schemaRow, int providerType, object value, IList<string> clause, int parameterCount)
+    {
+      if (!System.Convert.IsDBNull(value))
+        return AddToQueryClauseAndCreateParameterInfo(schemaRow, providerType, value, clause, parameterCount, "[{0}]={1}");
+      clause.Add(string.Format("[{0}] IS NULL", schemaRow[SchemaTableColumn.BaseColumnName]));
+      return parameterCount;
+    }
   }
 }

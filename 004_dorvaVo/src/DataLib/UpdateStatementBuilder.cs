@@ -73,7 +73,7 @@ namespace dorvaVo.DataLib
 			}
 
 			if (useParameterInWhereClause)
-				parameterCount = AddToQueryClauseAndCreateParameterInfo(schemaRow, providerType, originalValue, WhereClause, parameterCount, "[{0}]={1}");
+				parameterCount = AddToWhereClause(schemaRow, providerType, originalValue, WhereClause, parameterCount);
 		}
 
 		public override string ToString()

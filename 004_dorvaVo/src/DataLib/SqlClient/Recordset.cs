@@ -189,62 +189,100 @@ namespace dorvaVo.DataLib.SqlClient
 
         #region WillChangeField
         /// <summary>
-        /// Handlers are accepted but never stored, so these events are never raised.
+        /// Raised before a field's value is assigned; adStatusCancel keeps the old value.
         /// </summary>
+        private WillChangeFieldEventHandler _willChangeField;
         public event WillChangeFieldEventHandler WillChangeField
         {
             add
             {
+                _willChangeField += value;
             }
             remove
             {
+                _willChangeField -= value;
             }
+        }
+        public override bool OnWillChangeField(IField field)
+        {
+            EventStatusEnum status = EventStatusEnum.adStatusOK;
+            var e = new WillChangeFieldEvent(1, new[] { field }, ref status, this);
+            _willChangeField?.Invoke(this, e);
+            return e.adStatus != EventStatusEnum.adStatusCancel;
         }
         #endregion WillChangeField
         #region FieldChangeComplete
+        private FieldChangeCompleteEventHandler _fieldChangeComplete;
         public event FieldChangeCompleteEventHandler FieldChangeComplete
         {
             add
             {
+                _fieldChangeComplete += value;
             }
             remove
             {
+                _fieldChangeComplete -= value;
             }
         }
         #endregion FieldChangeComplete
         #region WillChangeRecord
+        private WillChangeRecordEventHandler _willChangeRecord;
         public event WillChangeRecordEventHandler WillChangeRecord
         {
             add
             {
+                _willChangeRecord += value;
             }
             remove
             {
+                _willChangeRecord -= value;
             }
         }
         #endregion WillChangeRecord
         #region RecordChangeComplete
+        private RecordChangeCompleteEventHandler _recordChangeComplete;
         public event RecordChangeCompleteEventHandler RecordChangeComplete
         {
             add
             {
+                _recordChangeComplete += value;
             }
             remove
             {
+                _recordChangeComplete -= value;
             }
         }
         #endregion RecordChangeComplete
         #region RecordsetChangeComplete
+        private RecordsetChangeCompleteEventHandler _recordsetChangeComplete;
         public event RecordsetChangeCompleteEventHandler RecordsetChangeComplete
         {
             add
             {
+                _recordsetChangeComplete += value;
             }
             remove
             {
+                _recordsetChangeComplete -= value;
             }
         }
         #endregion RecordsetChangeComplete
+        public override void OnFieldChangeComplete(IField field)
+        {
+            _fieldChangeComplete?.Invoke(this, new FieldChangeCompleteEvent(1, new[] { field }, null, EventStatusEnum.adStatusOK, this));
+        }
+        protected override void OnWillChangeRecord(EventReasonEnum reason, int records)
+        {
+            _willChangeRecord?.Invoke(this, new WillChangeRecordEvent { adReason = reason, cRecords = records, adStatus = EventStatusEnum.adStatusOK, pRecordset = this });
+        }
+        protected override void OnRecordChangeComplete(EventReasonEnum reason, int records)
+        {
+            _recordChangeComplete?.Invoke(this, new RecordChangeCompleteEvent { adReason = reason, cRecords = records, adStatus = EventStatusEnum.adStatusOK, pRecordset = this });
+        }
+        protected override void OnRecordsetChangeComplete(EventReasonEnum reason)
+        {
+            _recordsetChangeComplete?.Invoke(this, new RecordsetChangeCompleteEvent { adReason = reason, adStatus = EventStatusEnum.adStatusOK, pRecordset = this });
+        }
         #endregion Event Handlers
         #region Public Methods
         /// <summary>

@@ -145,9 +145,9 @@ public sealed class Engine : IDisposable
             {
                 Execute(statements[i], parameters, w, done, more);
             }
-            catch (SqliteException e)
+            catch (Exception e)
             {
-                w.Error(50000, e.Message);
+                w.Error(ErrorNumber(e.Message), e.Message);
                 w.Done(done, (ushort)(DoneError | (rpc ? DoneMore : 0)), 0, 0);
                 failed = true;
             }
@@ -162,6 +162,13 @@ public sealed class Engine : IDisposable
             w.Done(Done, 0, 0, 0);
         return w.ToArray();
     }
+
+    /// <summary>
+    /// The number SQL Server gives for the failures SQLite reports; 50000 for the others.
+    /// </summary>
+    internal static int ErrorNumber(string message) =>
+        message.Contains("no such table") ? 208 : message.Contains("no such column") ? 207 : message.Contains("syntax error") ? 102
+        : message.Contains("NOT NULL constraint") ? 515 : message.Contains("UNIQUE constraint") ? 2627 : 50000;
 
     private void Execute(string statement, List<SqliteParameter> parameters, Tokens w, byte done, ushort more)
     {
@@ -194,13 +201,29 @@ public sealed class Engine : IDisposable
             reader.GetValues(values);
             rows.Add(values);
         }
-        var columns = schema.Rows.Cast<DataRow>().Select((r, i) => Column.From(r, rows.Select(v => v[i]))).ToList();
+        var columns = schema.Rows.Cast<DataRow>().Select((r, i) => Column.From(r, rows.Select(v => v[i]), DeclaredType(r))).ToList();
         w.ColMetadata(columns);
         if (_browse)
             w.BrowseInfo(columns);
         foreach (var row in rows)
             w.Row(columns, row);
         w.Done(done, (ushort)(more | DoneCount), 0xC1, rows.Count);
+    }
+
+    /// <summary>
+    /// The type as the column's table declares it, with its length or precision (NVARCHAR(10)),
+    /// which the reader's schema leaves out.
+    /// </summary>
+    private string DeclaredType(DataRow schema)
+    {
+        if (schema["BaseTableName"] is not string table || table.Length == 0)
+            return null;
+        using var command = _db.CreateCommand();
+        command.CommandText = "SELECT type FROM pragma_table_info(@table) WHERE name = @column";
+        command.Transaction = _transaction;
+        command.Parameters.AddWithValue("@table", table);
+        command.Parameters.AddWithValue("@column", schema["BaseColumnName"]);
+        return command.ExecuteScalar() as string;
     }
 
     /// <summary>
@@ -370,7 +393,7 @@ public sealed class Column
     /// </summary>
     public byte FixedType => Nullable ? (byte)0 : Type switch { 0x26 => Length == 8 ? (byte)0x7F : (byte)0x38, 0x6D => (byte)0x3E, 0x68 => (byte)0x32, 0x6F => (byte)0x3D, _ => (byte)0 };
 
-    public static Column From(DataRow schema, IEnumerable<object> values)
+    public static Column From(DataRow schema, IEnumerable<object> values, string declaredType)
     {
         var column = new Column
         {
@@ -382,28 +405,31 @@ public sealed class Column
             Key = schema["IsKey"] is true,
         };
         column.Expression = string.IsNullOrEmpty(column.BaseTable);
-        string declared = (column.Expression ? "" : schema["DataTypeName"] as string ?? "").ToUpperInvariant();
+        string declared = (column.Expression ? "" : declaredType ?? schema["DataTypeName"] as string ?? "").ToUpperInvariant();
         object sample = values.FirstOrDefault(v => v is not DBNull);
         if (declared.Length == 0)
             declared = sample switch { long => "BIGINT", double => "FLOAT", byte[] => "BLOB", _ => "NVARCHAR" };
+        // The declared length, or precision and scale: NVARCHAR(10), DECIMAL(10,2).
+        var size = Regex.Match(declared, @"\(\s*(\d+)\s*(?:,\s*(\d+)\s*)?\)");
+        int declaredLength = size.Success ? int.Parse(size.Groups[1].Value) : 0;
         if (declared.Contains("INT"))
             (column.Type, column.Length) = (0x26, declared.Contains("BIGINT") ? 8 : 4);
         else if (declared.Contains("CHAR") || declared.Contains("TEXT") || declared.Contains("CLOB"))
-            (column.Type, column.Length) = (0xE7, values.Any(v => v is string s && s.Length > 4000) ? 0xFFFF : 8000);
+            (column.Type, column.Length) = (0xE7, values.Any(v => v is string s && s.Length > 4000) || declaredLength > 4000 ? 0xFFFF : declaredLength > 0 ? declaredLength * 2 : 8000);
         else if (declared.Contains("REAL") || declared.Contains("FLOA") || declared.Contains("DOUB"))
             (column.Type, column.Length) = (0x6D, 8);
         else if (declared.Contains("DEC") || declared.Contains("NUM") || declared.Contains("MONEY"))
         {
             (column.Type, column.Length) = (0x6C, 17);
-            column.Precision = 38;
-            column.Scale = (byte)values.Where(v => v is not DBNull).Select(v => (decimal.GetBits(Convert.ToDecimal(v, CultureInfo.InvariantCulture))[3] >> 16) & 0xFF).DefaultIfEmpty(0).Max();
+            column.Precision = (byte)(declaredLength > 0 ? declaredLength : 38);
+            column.Scale = size.Groups[2].Success ? byte.Parse(size.Groups[2].Value) : (byte)values.Where(v => v is not DBNull).Select(v => (decimal.GetBits(Convert.ToDecimal(v, CultureInfo.InvariantCulture))[3] >> 16) & 0xFF).DefaultIfEmpty(0).Max();
         }
         else if (declared.Contains("BIT") || declared.Contains("BOOL"))
             (column.Type, column.Length) = (0x68, 1);
         else if (declared.Contains("DATE") || declared.Contains("TIME"))
             (column.Type, column.Length) = (0x6F, 8);
         else if (declared.Contains("BLOB") || declared.Contains("BINARY") || declared.Contains("IMAGE"))
-            (column.Type, column.Length) = (0xA5, 8000);
+            (column.Type, column.Length) = (0xA5, declaredLength is > 0 and <= 8000 ? declaredLength : 8000);
         else
             (column.Type, column.Length) = (0xE7, 8000);
         return column;

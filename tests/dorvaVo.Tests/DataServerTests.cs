@@ -74,6 +74,16 @@ namespace dorvaVo.Tests
                 Assert.Throws<SqlException>(() => connection.Execute("SELECT * FROM NoSuchTable"));
                 Assert.True(connection.HasErrors);
                 Assert.Contains("NoSuchTable", connection.Errors.Single().Description);
+                Assert.Equal(208, connection.Errors.Single().NativeError);
+
+                string table = Db.Items(connection);
+                var duplicate = Assert.Throws<SqlException>(() => connection.Execute($"INSERT {table} (id, name) VALUES (1, 'again')"));
+                Assert.Equal(2627, duplicate.Number);
+                Assert.Equal(515, Assert.Throws<SqlException>(() => connection.Execute($"INSERT {table} (qty) VALUES (1)")).Number);
+                var unsupplied = new Command { Connection = connection, CommandText = $"SELECT name FROM {table} WHERE qty = @qty" };
+                unsupplied.Parameters.Add(new SqlParameter("@other", 1));
+                Assert.Throws<SqlException>(() => unsupplied.Execute());
+                Assert.Equal(3L, Db.Scalar(connection, $"SELECT COUNT(*) FROM {table}"));
             }
         }
 
@@ -126,6 +136,9 @@ namespace dorvaVo.Tests
                 rs.MovePrevious();
                 Assert.True(rs.BOF);
                 Assert.Equal(SqlDbType.NVarChar, rs.Fields["name"].ProviderDbType);
+                Assert.Equal(50, rs.Fields["name"].DefinedSize);
+                Assert.Equal(10, rs.Fields["price"].Precision);
+                Assert.Equal(2, rs.Fields["price"].NumericScale);
 
                 rs.MoveFirst();
                 Assert.Equal("bo", rs.Fields["name"].GetChunk(2));

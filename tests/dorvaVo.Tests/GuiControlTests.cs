@@ -105,6 +105,23 @@ namespace dorvaVo.Tests
                 dirs.Path = Path.Combine(_root, "sub1");
                 Assert.Contains("-sub1", dirs.Items.Select(i => i.Trim()));
                 Assert.DoesNotContain("sub2", dirs.Items.Select(i => i.Trim()));
+
+                foreach (string name in new[] { "b", "c", "e", "d", "a" })
+                    Directory.CreateDirectory(Path.Combine(_root, "sub1", name));
+                dirs.Path = _root;
+                dirs.Path = Path.Combine(_root, "sub1");
+                var list = (ListBox)dirs.Controls[0];
+                dirs.Size = new Size(200, 250);
+                Application.DoEvents();
+                Assert.Equal(new[] { "a", "b", "c", "d", "e" }, dirs.Items.Skip(list.Items.Count - 5).Select(i => i.Trim()));
+
+                int before = changed;
+                Rectangle item = list.GetItemRectangle(list.Items.Count - 1);
+                typeof(Control).GetMethod("OnMouseDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 2, item.X + 2, item.Y + 2, 0) });
+                Assert.Equal(Path.Combine(_root, "sub1", "e"), dirs.Path);
+                Assert.Equal(before + 1, changed);
+                Assert.Equal(before + 1, selected);
             }
         }
 
@@ -118,6 +135,10 @@ namespace dorvaVo.Tests
                 Assert.Equal(new[] { "a.txt", "b.log" }, files.Items.OrderBy(i => i));
                 files.Pattern = "*.txt";
                 Assert.Equal(new[] { "a.txt" }, files.Items);
+                File.WriteAllText(Path.Combine(_root, "c.txt"), "c");
+                files.Pattern = "*.txt;*.log";
+                Assert.Equal(new[] { "a.txt", "b.log", "c.txt" }, files.Items);
+                files.Pattern = "*.txt";
 
                 int raised = 0;
                 files.SelectedIndexChanged += (s, e) => raised++;
@@ -180,6 +201,17 @@ namespace dorvaVo.Tests
                 Assert.True(Ui.IsDark(bmp.GetPixel(30, 0)));
                 Assert.False(Ui.IsDark(bmp.GetPixel(30, 20)));
 
+                var flat = new LineControl { X1 = 10, Y1 = 80, X2 = 60, Y2 = 80, BorderColor = Color.Black };
+                var placed = new LineControl { Bounds = new Rectangle(140, 100, 50, 30) };
+                var unfilled = new ShapeControl { Bounds = new Rectangle(0, 120, 60, 40), FillColor = Color.Red, FillStyle = Enums.FillStyleConstants.vbFSTransparent, BackStyle = Enums.BackStyleConstants.Transparent };
+                var backed = new ShapeControl { Bounds = new Rectangle(70, 120, 60, 40), BackColor = Color.Blue, FillStyle = Enums.FillStyleConstants.vbFSTransparent };
+                frame.Parent.Controls.AddRange(new Control[] { flat, placed, unfilled, backed });
+                Application.DoEvents();
+                Assert.True(Ui.IsDark(Ui.Draw(flat).GetPixel(45, 0)));
+                Assert.Equal(new[] { 140, 100, 190, 130 }, new[] { placed.X1, placed.Y1, placed.X2, placed.Y2 });
+                Assert.NotEqual(Color.Red.ToArgb(), Ui.Draw(unfilled).GetPixel(30, 20).ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), Ui.Draw(backed).GetPixel(30, 20).ToArgb());
+
                 frame.Border = BorderStyle.None;
                 Ui.PixelCount(Ui.Draw(frame), c => c.ToArgb() != Color.White.ToArgb() && c.ToArgb() != frame.BackColor.ToArgb(), out count);
                 Assert.Equal(0, count);
@@ -230,6 +262,11 @@ namespace dorvaVo.Tests
                 num.InvalidOption = NumericUpDown.InvalidOptions.Clear;
                 Assert.True(num.IsValid);
                 Assert.Equal(42, num.Value);
+
+                num.Value = 7;
+                Assert.Equal("7", num.Text);
+                num.Text = "77";
+                Assert.Equal(77, num.Value);
             }
         }
 
@@ -289,7 +326,9 @@ namespace dorvaVo.Tests
             {
                 var bag = new PropertyBag(text);
                 bag.WriteProperty("Caption", "stored");
+                bag.WriteProperty("Tag", 5);
                 Assert.Equal("stored", new PropertyBag(text).ReadProperty("Caption"));
+                Assert.Equal(5, bag.ReadProperty("Tag"));
                 Assert.Equal("none", bag.ReadProperty("Missing", "none"));
             }
         }
@@ -302,6 +341,8 @@ namespace dorvaVo.Tests
             Assert.Equal(FontStyle.Bold | FontStyle.Italic | FontStyle.Underline | FontStyle.Strikeout, changed.Style);
             Assert.Equal(FontStyle.Italic | FontStyle.Underline | FontStyle.Strikeout, changed.SetBold(false).Style);
             Assert.Equal(14f, font.SetSize(14f).Size);
+            Assert.Equal(FontStyle.Bold | FontStyle.Italic, font.SetBold(true).SetItalic(true).SetSize(14f).Style);
+            Assert.Equal(FontStyle.Regular, changed.SetRegular(true).Style);
             Assert.Equal(10f, font.SetSize(0f).Size);
             Font named = changed.SetName(FontFamily.GenericSerif.Name);
             Assert.Equal(FontFamily.GenericSerif.Name, named.Name);

@@ -84,10 +84,9 @@ namespace dorvaVo.GUI {
                         // get directoryinfo object
                         var info = l.Value;
 
-                        // if path different
+                        // if path different; the Path setter selects it and raises the events
                         if (Path != info.FullName) {
-                            // select path
-                            SelectPath(info.FullName);
+                            Path = info.FullName;
                         }
 
                         // end
@@ -271,7 +270,7 @@ namespace dorvaVo.GUI {
             DirectoryInfo[] infos = new DirectoryInfo[0];
             // An unreadable folder leaves the subfolder list empty instead of throwing from the
             // constructor or the setter.
-            try { infos = info.GetDirectories(); }
+            try { infos = info.GetDirectories().OrderBy(d => d.Name, StringComparer.OrdinalIgnoreCase).ToArray(); }
             catch (Exception) { }
 
             // fill box

@@ -78,8 +78,9 @@ namespace dorvaVo.GUI {
         #region Update Item List
 
         /// <summary>
-        /// An empty pattern means "*"; a missing folder or a bad pattern leaves the list empty
-        /// instead of throwing.
+        /// An empty pattern means "*", and several patterns are separated by ";"; the files are
+        /// listed in name order. A missing folder or a bad pattern leaves the list empty instead of
+        /// throwing.
         /// </summary>
         private void UpdateFiles() {
             // mask for wildcard .*
@@ -92,7 +93,7 @@ namespace dorvaVo.GUI {
             FileInfo[] raw = new FileInfo[0];
             // Hidden files are skipped after listing, so they never show even when the pattern
             // matches them.
-            try { raw = new DirectoryInfo(_path).GetFiles(mask); }
+            try { raw = mask.Split(';').SelectMany(m => new DirectoryInfo(_path).GetFiles(m.Trim())).GroupBy(f => f.Name).Select(g => g.First()).OrderBy(f => f.Name, StringComparer.OrdinalIgnoreCase).ToArray(); }
             catch (Exception) { }
 
             // fill box

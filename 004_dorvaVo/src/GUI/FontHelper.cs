@@ -48,23 +48,20 @@ namespace dorvaVo.GUI {
         /// 99-10-23 Created
         /// </history>
         public static Font SetRegular(this Font CurrentFont, bool Regular) {
-            // FontStyle.Regular is zero, so the bit test always reads false; passing false returns
-            // the input font, and passing true clears nothing and returns a new font with the same
-            // style.
-            return SetStyle(CurrentFont, FontStyle.Regular, Regular);
+            // True clears every style bit; false leaves the font as it is.
+            if (CurrentFont == null) CurrentFont = defaultFont();
+            return Regular && CurrentFont.Style != FontStyle.Regular ? new Font(CurrentFont, FontStyle.Regular) : CurrentFont;
         }
 
         /// <summary>
-        /// A size of zero or less keeps the current size, so the call then only copies the family.
+        /// A size of zero or less keeps the current size; the family and style carry over.
         /// </summary>
         public static Font SetSize(this Font CurrentFont, float Size) {
             if (CurrentFont == null) CurrentFont = defaultFont();
             if (Size <= 0.0f) Size = CurrentFont.Size;
             Font F = (Font)CurrentFont.Clone();
 
-            // Only the family and the size carry over, so bold, italic and other style bits are
-            // dropped from the result.
-            return new Font(F.FontFamily, Size);
+            return new Font(F.FontFamily, Size, F.Style);
         }
 
 

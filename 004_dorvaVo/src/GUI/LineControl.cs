@@ -103,8 +103,9 @@ namespace dorvaVo.GUI
                 else { minY = y2; maxY = y1; }
                 // The bounds are padded by half the border width on each side so the rounded ends
                 // fit. For example, x1=10, x2=50 and BorderWidth=5 give hw=2, Left=8 and Width=44.
+                // A flat line keeps one pixel of height (or width), so it is drawn.
                 Left = minX - hw; Top = minY - hw;
-                Width = maxX - minX + 2 * hw; Height = maxY - minY + 2 * hw;
+                Width = Math.Max(maxX - minX + 2 * hw, 1); Height = Math.Max(maxY - minY + 2 * hw, 1);
             });
             Invalidate();
         }
@@ -158,8 +159,10 @@ namespace dorvaVo.GUI
         {
             if (X1 == 0 && X2 == 0 && Y1 == 0 && Y2 == 0)
             {
-                X1 = this.Left; X2 = this.Right;
-                Y1 = this.Top; Y2 = this.Bottom;
+                // Each setter moves the control, so the bounds are read before the first one.
+                Rectangle bounds = Bounds;
+                X1 = bounds.Left; X2 = bounds.Right;
+                Y1 = bounds.Top; Y2 = bounds.Bottom;
             }
         }
         void Draw(PaintEventArgs e)
@@ -197,9 +200,9 @@ namespace dorvaVo.GUI
             }
             else
             {
-                // The end point is pulled in by one pixel, matching the bounds, which end one
-                // pixel past the last drawn pixel.
-                e.Graphics.DrawLine(pen, nx1, ny1, nx2 - 1, ny2 - 1);
+                // An end on the far edge is pulled in by one pixel, matching the bounds, which end
+                // one pixel past the last drawn pixel.
+                e.Graphics.DrawLine(pen, Math.Min(nx1, Width - 1), Math.Min(ny1, Height - 1), Math.Min(nx2, Width - 1), Math.Min(ny2, Height - 1));
             }
         }
 

@@ -232,12 +232,11 @@ namespace dorvaVo.GUI
             get { return _value ?? 0; }
             set
             {
-                // A different value goes through ParseEdit, so it is clamped and ValueChanged
-                // fires. UpdateText is false here, so the text box is not reformatted.
+                // A different value is clamped, shown in the text box, and ValueChanged fires.
                 if (_value != value)
                 {
                     _value = value;
-                    ParseEdit();
+                    UpdatedValue(true);
                 }
             }
         }
@@ -248,7 +247,7 @@ namespace dorvaVo.GUI
         public new String Text
         {
             get { return _edit.Text; }
-            set { _edit.Text = value; }
+            set { _edit.Text = value; ParseEdit(); }
         }
 
         [DefaultValue(true)]

@@ -124,9 +124,15 @@ namespace dorvaVo.GUI
             }
         }
 
+        /// <summary>
+        /// The new setting gets its value with it, so the base does not reload every value to find
+        /// it, which would drop the values written before.
+        /// </summary>
         private SettingsProperty GetNewSettings(string name)
         {
-            return new SettingsProperty(name, typeof(object), SettingsProvider, false, null, SettingsSerializeAs.Xml, SettingsAttributeDictionary, false, false);
+            var property = new SettingsProperty(name, typeof(object), SettingsProvider, false, null, SettingsSerializeAs.Xml, SettingsAttributeDictionary, false, false);
+            PropertyValues.Add(new SettingsPropertyValue(property));
+            return property;
         }
         /// <summary>
         /// Unknown names are registered on first use, so a read returns null instead of throwing

@@ -231,12 +231,18 @@ namespace dorvaVo.GUI
             base.OnPaint(e);
 
         }
+        /// <summary>
+        /// The inside: FillColor unless FillStyle is transparent, else BackColor when BackStyle is
+        /// opaque; transparent when neither, so only the outline is drawn.
+        /// </summary>
+        private Color InsideColor => FillStyle != Enums.FillStyleConstants.vbFSTransparent && FillColor != Color.Transparent ? FillColor
+            : BackStyle == Enums.BackStyleConstants.Opaque ? BackColor : Color.Transparent;
+
         private void DrawCircle(Graphics g, Rectangle bounds)
         {
-            // A Transparent FillColor means no fill is drawn, only the outline.
-            if (FillColor != Color.Transparent)
+            if (InsideColor != Color.Transparent)
             {
-                g.FillEllipse(new SolidBrush(FillColor), bounds);
+                g.FillEllipse(new SolidBrush(InsideColor), bounds);
             }
             // The outline is drawn after the fill so the border stays on top.
             g.DrawEllipse(new Pen(ForeColor, BorderWidth), bounds);
@@ -255,17 +261,17 @@ namespace dorvaVo.GUI
                     r = (int)(smallestSide / 10.0);
                 }
                 GraphicsPath roundedRect = GetRoundedRectangle(bounds, r, r);
-                if (FillColor != Color.Transparent)
+                if (InsideColor != Color.Transparent)
                 {
-                    g.FillPath(new SolidBrush(FillColor), roundedRect);
+                    g.FillPath(new SolidBrush(InsideColor), roundedRect);
                 }
                 g.DrawPath(new Pen(ForeColor, BorderWidth), roundedRect);
             }
             else
             {
-                if (FillColor != Color.Transparent)
+                if (InsideColor != Color.Transparent)
                 {
-                    g.FillRectangle(new SolidBrush(FillColor), bounds);
+                    g.FillRectangle(new SolidBrush(InsideColor), bounds);
                 }
                  g.DrawRectangle(new Pen(ForeColor, BorderWidth), bounds);
             }

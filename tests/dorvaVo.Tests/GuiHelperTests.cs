@@ -81,6 +81,83 @@ namespace dorvaVo.Tests
         }
 
         [Fact]
+        public void VbColourNumbersDrawWidthAndDrawStyle()
+        {
+            var pic = new PictureBox { Bounds = new Rectangle(20, 20, 100, 100), BackColor = Color.White };
+            using (Ui.Show(pic))
+            {
+                pic.SetAutoRedraw(true);
+                pic.Line(10.0, 5.0, 90.0, 5.0, 255.0);
+                pic.Circle(50, 50, 20, ControlHelper.QBColor(12));
+                pic.DrawRectangle(10, 80, 40, 95, 255);
+                pic.FillRectangle(60, 80, 90, 95, 0xFF0000);
+                pic.PSet(5.0, 60.0, ColorTranslator.ToOle(Color.Green));
+                using (var img = (Bitmap)pic.GetPaintedImage())
+                {
+                    Assert.True(Near(img.GetPixel(50, 5), Color.Red));
+                    Assert.True(Near(img.GetPixel(70, 50), Color.Red));
+                    Assert.True(Near(img.GetPixel(10, 88), Color.Red));
+                    Assert.False(Ui.IsDark(img.GetPixel(25, 88)));
+                    Assert.True(Near(img.GetPixel(75, 88), Color.Blue));
+                    Assert.True(Near(img.GetPixel(5, 60), Color.Green));
+                }
+
+                pic.Cls();
+                ControlHelper.SetDrawWidth(pic, 5);
+                pic.Line(0, 20, 100, 20, Color.Black);
+                ControlHelper.SetDrawWidth(pic, 1);
+                ControlHelper.SetDrawStyle(pic, Enums.DrawStyle.Dot);
+                pic.Line(0, 40, 100, 40, Color.Black);
+                using (var img = (Bitmap)pic.GetPaintedImage())
+                {
+                    Assert.True(Ui.IsDark(img.GetPixel(50, 22)));
+                    Assert.Contains(Enumerable.Range(10, 20), x => !Ui.IsDark(img.GetPixel(x, 40)));
+                    Assert.Contains(Enumerable.Range(10, 20), x => Ui.IsDark(img.GetPixel(x, 40)));
+                }
+            }
+        }
+
+        [Fact]
+        public void AutoRedrawOffPaintedImagesPrintAndPoint()
+        {
+            var pic = new PictureBox { Bounds = new Rectangle(20, 20, 100, 100), BackColor = Color.White };
+            using (Ui.Show(pic))
+            {
+                pic.SetAutoRedraw(true);
+                pic.Cls();
+                using (var red = new Bitmap(100, 100))
+                {
+                    using (var g = Graphics.FromImage(red))
+                        g.Clear(Color.Red);
+                    pic.SetPaintedImage(red);
+                    using (var blue = new Bitmap(10, 10))
+                    {
+                        using (var g = Graphics.FromImage(blue))
+                            g.Clear(Color.Blue);
+                        ControlHelper.PaintPicture(pic, blue, 0, 0, 10, 10, null, null, null, null, 0);
+                    }
+                }
+                using (var img = (Bitmap)pic.GetPaintedImage())
+                {
+                    Assert.True(Near(img.GetPixel(50, 50), Color.Red));
+                    Assert.True(Near(img.GetPixel(5, 5), Color.Blue));
+                }
+
+                float y = pic.GetCurrentY();
+                pic.PicturePrint();
+                Assert.True(pic.GetCurrentY() > y);
+                y = pic.GetCurrentY();
+                pic.PicturePrint("");
+                Assert.True(pic.GetCurrentY() > y);
+
+                pic.SetAutoRedraw(false);
+                Application.DoEvents();
+                pic.Line(0, 70, 100, 70, Color.Lime);
+                Assert.Equal(ColorTranslator.ToOle(Color.Lime), ControlHelper.Point(pic, 50, 70));
+            }
+        }
+
+        [Fact]
         public void ScaleMapsUserCoordinatesAndScaleXYConvertUnits()
         {
             var pic = new PictureBox { Bounds = new Rectangle(30, 30, 100, 100), BackColor = Color.White };
@@ -91,6 +168,13 @@ namespace dorvaVo.Tests
                 pic.Line(0.0, 5.0, 10.0, 5.0, ColorTranslator.ToOle(Color.Red));
                 using (var img = (Bitmap)pic.GetPaintedImage())
                     Assert.True(Near(img.GetPixel(50, 50), Color.Red));
+                pic.Circle(5, 5, 2, Color.Blue);
+                pic.Line(0, 8, 10, 8, Color.Green);
+                using (var img = (Bitmap)pic.GetPaintedImage())
+                {
+                    Assert.True(Near(img.GetPixel(70, 50), Color.Blue));
+                    Assert.True(Near(img.GetPixel(50, 80), Color.Green));
+                }
                 pic.Scale();
 
                 pic.SetScaleMode(Enums.ScaleModeConstants.vbTwips);

@@ -164,7 +164,7 @@ namespace dorvaVo.GUI
             {
                 if (_graphicOptimization)
                 {
-                    if (_graphics.ContainsKey(control))
+                    if (_graphics != null && _graphics.ContainsKey(control))
                     {
                         _graphics[control].Dispose();
                         _graphics.Remove(control);
@@ -192,10 +192,10 @@ namespace dorvaVo.GUI
 
         public static void PaintPicture(PictureBox mcPrinter, System.Drawing.Image cPicture, float nLeft, float nTop, float nWidth, float nHeight, object p1, object p2, object p3, object p4, int v)
         {
-            using (Graphics g = mcPrinter.CreateGraphics())
-            {
-                g.DrawImage(cPicture, nLeft, nTop, nWidth, nHeight);
-            }
+            // Drawn where the other drawing goes: into the AutoRedraw buffer when there is one.
+            Graphics g = mcPrinter.GetGraphics(false);
+            g.DrawImage(cPicture, nLeft, nTop, nWidth, nHeight);
+            CloseGraphics(g, mcPrinter);
         }
 
         public static void PaintPicture(PictureBox mcPrinter, System.Drawing.Image cPicture, float nLeft, float nTop, float nWidth, float nHeight, object p1, object p2, object p3, object p4, Enums.RasterOpConstants v)
@@ -590,19 +590,19 @@ namespace dorvaVo.GUI
         public static int Point(object control, double X1,double Y1)
         {
             // Reads the colour from a screen capture, so anything covering the control shows up in
-            // the result. X1 and Y1 are truncated to pixels, and a point outside the control
-            // throws in GetPixel.
+            // the result, and gives it as a VB colour number. X1 and Y1 are truncated to pixels,
+            // and a point outside the control throws in GetPixel.
             if (!(control is Control ctl)) return 0;
             using (Bitmap bmp = new Bitmap(ctl.Width, ctl.Height))
             {
                 using (Graphics g = Graphics.FromImage(bmp))
                 {
-                    Point location = ctl.PointToScreen(ctl.Location);
+                    Point location = ctl.PointToScreen(new Point(0, 0));
                     Point bottomRight = ctl.PointToScreen(new Point(location.X + ctl.Size.Width, location.Y + ctl.Size.Height));
                     g.CopyFromScreen(location, new Point(0, 0), ctl.Size);
 
                     Color test = bmp.GetPixel((int)X1, (int)Y1); //X,Y
-                    return test.ToArgb();
+                    return ColorTranslator.ToOle(test);
                 }
             }
         }
@@ -681,18 +681,15 @@ namespace dorvaVo.GUI
         }
 
         /// <summary>
-        /// With a buffer, a copy of the image replaces it. The old buffer is disposed only after
-        /// the swap, so Paint never sees a disposed image.
+        /// With AutoRedraw on, a copy of the image becomes the buffer, also right after Cls dropped
+        /// it; the old buffer and the Graphics cached over it are disposed.
         /// </summary>
         public static void SetPaintedImage(this Control control, Image image)
         {
-            if (control.HasRedrawImage())
+            if (control.HasRedraw())
             {
-                Image oldImage = _redrawImage[control];
-                _redrawImage[control] = new Bitmap(image);
+                control.SetRedrawImage(new Bitmap(image));
                 control.Invalidate();
-
-                oldImage.Dispose();
             }
             else
             {
@@ -732,10 +729,16 @@ namespace dorvaVo.GUI
         /// <summary>
         /// Turns the buffered drawing mode on or off. On: a bitmap the size of the control becomes
         /// the target of all drawing, and Paint copies it to the screen. Off: the buffer is dropped
-        /// from the map but not disposed.
+        /// from the map but not disposed. A Graphics cached for the old target is dropped either
+        /// way, so drawing follows the mode.
         /// </summary>
         public static void SetAutoRedraw(this Control control, bool enabled)
         {
+            if (_graphics != null && _graphics.ContainsKey(control))
+            {
+                _graphics[control].Dispose();
+                _graphics.Remove(control);
+            }
             if (_redraw == null)
                 _redraw = new Dictionary<Control, bool>();
 
@@ -914,7 +917,7 @@ namespace dorvaVo.GUI
             if (_drawWidths.ContainsKey(Control))            
                 return _drawWidths[Control];            
             else            
-                return 0;
+                return 1;
             
         }
 
@@ -932,14 +935,30 @@ namespace dorvaVo.GUI
 
         #endregion
 
-        private static Pen GetPen(this Control control, float width = 1.0f)
+        private static Pen GetPen(this Control control, float width = 0f)
         {
             return control.GetPen(control.ForeColor, width);
         }
 
-        private static Pen GetPen(this Control control, Color color, float width = 1.0f)
+        /// <summary>
+        /// A width of 0 takes the control's DrawWidth; DrawStyle 1 to 4 gives the dashes.
+        /// </summary>
+        private static Pen GetPen(this Control control, Color color, float width = 0f)
         {
-            return new Pen(color, width);
+            int style = GetDrawStyle(control);
+            return new Pen(color, width > 0 ? width : GetDrawWidth(control)) { DashStyle = style >= 1 && style <= 4 ? (System.Drawing.Drawing2D.DashStyle)style : System.Drawing.Drawing2D.DashStyle.Solid };
+        }
+
+        /// <summary>
+        /// A point in the control's user coordinates (Scale) or ScaleMode units, in pixels.
+        /// </summary>
+        private static PointF MapPoint(this Control control, float x, float y)
+        {
+            if (!control.HasScale())
+                return new PointF(control.FromScaleMode(x), control.FromScaleMode(y));
+            PointF[] points = { new PointF(x, y) };
+            _scale[control].TransformPoints(points);
+            return points[0];
         }
 
         private static Brush GetBrush(this Control control, Color color)
@@ -949,7 +968,7 @@ namespace dorvaVo.GUI
 
         private static Brush GetBrush(this Control control, int color)
         {
-            return new SolidBrush(Color.FromArgb(color));
+            return new SolidBrush(ColorTranslator.FromOle(color));
         }
 
         #region --- Current coordinates ---
@@ -1060,7 +1079,7 @@ namespace dorvaVo.GUI
         /// <param name="Color">Sets the Red, Green, Blue (RGB) color to use when drawing the line or rectangle.</param>
         public static void Line(this Control control, double X2, double Y2, double Color)
         {
-            control.Line((int)X2, (int)Y2, System.Drawing.Color.FromArgb((int)Color));
+            control.Line((int)X2, (int)Y2, ColorTranslator.FromOle((int)Color));
         }
 
         /// <summary>
@@ -1073,23 +1092,18 @@ namespace dorvaVo.GUI
         /// <param name="Color">Sets the Red, Green, Blue (RGB) color to use when drawing the line or rectangle.</param>
         public static void Line(this Control control, double X1, double Y1, double X2, double Y2, double Color)
         {
-            control.Line((int)X1, (int)Y1, (int)X2, (int)Y2, System.Drawing.Color.FromArgb((int)Color));
+            control.Line(X1, Y1, X2, Y2, (int)Color);
         }
 
         public static void Line(this Control control, int X1, int Y1, int X2, int Y2, System.Drawing.Color Color)
         {
-            // Coordinates are converted from the control's ScaleMode to pixels in whole numbers,
-            // so fractions of a pixel are truncated. 100 twips becomes 6.
-            X1 = control.FromScaleMode(X1);
-            Y1 = control.FromScaleMode(Y1);
-            X2 = control.FromScaleMode(X2);
-            Y2 = control.FromScaleMode(Y2);
+            PointF p1 = control.MapPoint(X1, Y1), p2 = control.MapPoint(X2, Y2);
 
             Graphics g = control.GetGraphics(false);
-            g.DrawLine(control.GetPen(Color), X1, Y1, X2, Y2);
+            g.DrawLine(control.GetPen(Color), p1, p2);
             // The end point becomes the current position, so the next line can start from it. The
             // stored value is in pixels, not in scale units.
-            control.SetCoordinates(X2, Y2);
+            control.SetCoordinates(p2.X, p2.Y);
             CloseGraphics(g, control);
         }
 
@@ -1121,16 +1135,13 @@ namespace dorvaVo.GUI
 
         public static void DrawRectangle(this Control control, int X1, int Y1, int X2, int Y2, int Color)
         {
-            X1 = control.FromScaleMode(X1);
-            Y1 = control.FromScaleMode(Y1);
-            X2 = control.FromScaleMode(X2);
-            Y2 = control.FromScaleMode(Y2);
+            PointF p1 = control.MapPoint(X1, Y1), p2 = control.MapPoint(X2, Y2);
 
             Graphics g = control.GetGraphics(false);
 
             // X2 and Y2 are corners, not sizes, so the size is the difference. A reversed corner
             // gives a negative size.
-            g.DrawRectangle(control.GetPen(Color), X1, Y1, (X2 - X1), (Y2 - Y1));
+            g.DrawRectangle(control.GetPen(ColorTranslator.FromOle(Color)), p1.X, p1.Y, (p2.X - p1.X), (p2.Y - p1.Y));
             CloseGraphics(g, control);
         }
 
@@ -1156,13 +1167,10 @@ namespace dorvaVo.GUI
         /// <remarks>http://msdn2.microsoft.com/en-us/library/aa243099(vs.60).aspx</remarks>
         public static void FillRectangle(this Control control, int X1, int Y1, int X2, int Y2, double Color)
         {
-            X1 = control.FromScaleMode(X1);
-            Y1 = control.FromScaleMode(Y1);
-            X2 = control.FromScaleMode(X2);
-            Y2 = control.FromScaleMode(Y2);
+            PointF p1 = control.MapPoint(X1, Y1), p2 = control.MapPoint(X2, Y2);
 
             Graphics g = control.GetGraphics(false);
-            g.FillRectangle(control.GetBrush((int)Color), X1, Y1, (X2 - X1), (Y2 - Y1));
+            g.FillRectangle(control.GetBrush((int)Color), p1.X, p1.Y, (p2.X - p1.X), (p2.Y - p1.Y));
             CloseGraphics(g, control);
         }
 
@@ -1176,7 +1184,7 @@ namespace dorvaVo.GUI
         public static void Circle(this Control control, int X, int Y, int Radius, int Color)
         {
 
-            control.Circle(X, Y, Radius, System.Drawing.Color.FromArgb(Color));
+            control.Circle(X, Y, Radius, ColorTranslator.FromOle(Color));
 
         }
 
@@ -1206,7 +1214,7 @@ namespace dorvaVo.GUI
         /// <param name="Color">Optional. Long. RGB color used to draw the circle, oval, arc, or ellipse outline.If omitted, the ForeColor property setting is used.</param>
         public static void Circle(this Control control, float X, float Y, float Radius, int Color)
         {
-            control.Circle(X, Y, Radius, System.Drawing.Color.FromArgb(Color));
+            control.Circle(X, Y, Radius, ColorTranslator.FromOle(Color));
         }
 
         /// <summary>
@@ -1218,9 +1226,10 @@ namespace dorvaVo.GUI
         /// <param name="Color">Optional. Long. RGB color used to draw the circle, oval, arc, or ellipse outline.If omitted, the ForeColor property setting is used.</param>
         public static void Circle(this Control control, float X, float Y, float Radius, Color Color)
         {
-            X = control.FromScaleMode(X);
-            Y = control.FromScaleMode(Y);
-            Radius = control.FromScaleMode(Radius);
+            PointF centre = control.MapPoint(X, Y);
+            Radius = control.MapPoint(X + Radius, Y).X - centre.X;
+            X = centre.X;
+            Y = centre.Y;
 
             Graphics g = control.GetGraphics(false);
             // The centre and radius are turned into the bounding box that DrawEllipse needs. A
@@ -1249,18 +1258,17 @@ namespace dorvaVo.GUI
         public static void PSet(this Control control, int X, int Y, int Color)
         {
 
-            control.PSet(X, Y, System.Drawing.Color.FromArgb(Color));
+            control.PSet(X, Y, ColorTranslator.FromOle(Color));
         }
 
         public static void PSet(this Control control, int X, int Y, Color Color)
         {
-            X = control.FromScaleMode(X);
-            Y = control.FromScaleMode(Y);
+            PointF p = control.MapPoint(X, Y);
 
             Graphics g = control.GetGraphics(false);
             // A 0.1 by 0.1 rectangle outline, so the pen draws about one pixel.
-            g.DrawRectangle(control.GetPen(Color), X, Y, 0.1F, 0.1F);
-            control.SetCoordinates(X, Y);
+            g.DrawRectangle(control.GetPen(Color), p.X, p.Y, 0.1F, 0.1F);
+            control.SetCoordinates(p.X, p.Y);
             CloseGraphics(g, control);
         }
 
@@ -1351,14 +1359,14 @@ namespace dorvaVo.GUI
         {
             // Each string is drawn at the current position, which then moves right by its width.
             // After the loop X goes back to 0 and Y moves down one line, using the height of the
-            // first string. An empty argument list throws in First().
+            // first string; Print alone or Print "" moves down one line of the font.
             Graphics g = p.GetGraphics(false);
             foreach (string arg in strings)
             {
                 g.DrawString(arg, p.Font, p.GetBrush(p.ForeColor), p.GetCurCoordinates());
                 p.AdvanceCoordinates(p.TextWidth(arg), 0f);
             }
-            p.SetCurrentX(0); p.AdvanceCoordinates(0, p.TextHeight(strings.First()));
+            p.SetCurrentX(0); p.AdvanceCoordinates(0, p.TextHeight(strings.FirstOrDefault() + " "));
             CloseGraphics(g, p);
         }
 
@@ -1729,24 +1737,13 @@ namespace dorvaVo.GUI
         /// <remarks></remarks>
         public static void Line(this Control control, double X1, double Y1, double X2, double Y2,int Color)
         {
-            // Only this Line overload and the double PSet and AltPaintPicture apply the Scale
-            // matrix. The others convert through FromScaleMode instead.
-            if (_scale != null && _scale.ContainsKey(control))
-            {
-                PointF[] arrPoints = new PointF[] { new PointF((float)X1, (float)Y1), new PointF((float)X2, (float)Y2) };
-                _scale[control].TransformPoints(arrPoints);
-                X1 = arrPoints[0].X;
-                Y1 = arrPoints[0].Y;
-                X2 = arrPoints[1].X;
-                Y2 = arrPoints[1].Y;
-            }
+            PointF p1 = control.MapPoint((float)X1, (float)Y1), p2 = control.MapPoint((float)X2, (float)Y2);
 
             Graphics g = control.GetGraphics(false);
-            // The colour is read as an OLE colour, with red in the low byte. The other overloads
-            // use FromArgb, which puts blue in the low byte.
+            // The colour is read as an OLE colour, with red in the low byte.
             Color oleColor = ColorTranslator.FromOle(Color);
-            g.DrawLine(control.GetPen(oleColor), (float)X1, (float)Y1, (float)X2, (float)Y2);
-            control.SetCoordinates((float)X2, (float)Y2); 
+            g.DrawLine(control.GetPen(oleColor), p1, p2);
+            control.SetCoordinates(p2.X, p2.Y);
             CloseGraphics(g, control);
         }
 
@@ -1774,24 +1771,19 @@ namespace dorvaVo.GUI
         /// <param name="color"></param>
         public static void PSet(this Control control, double X, double Y, int color)
         {
-            control.PSet(X, Y, System.Drawing.Color.FromArgb(color));
+            control.PSet(X, Y, ColorTranslator.FromOle(color));
 
         }
         public static void PSet(this Control control, double X, double Y, Color color)
         {
-            if (_scale != null && _scale.ContainsKey(control))
-            {
-                PointF[] arrPoints = new PointF[] { new PointF((float)X, (float)Y) };
-                _scale[control].TransformPoints(arrPoints);
-                X = arrPoints[0].X;
-                Y = arrPoints[0].Y;
-            }
+            PointF p = control.MapPoint((float)X, (float)Y);
+            X = p.X;
+            Y = p.Y;
 
             Graphics g = control.GetGraphics(false);
             int intWidth = GetDrawWidth(control);
             Brush brush = control.GetBrush(color);
-            // The point is drawn as a filled circle DrawWidth pixels wide. With no DrawWidth set
-            // the width is 0, and nothing visible is drawn.
+            // The point is drawn as a filled circle DrawWidth pixels wide (1 unless set).
             g.FillEllipse(brush, (float)X, (float)Y, intWidth, intWidth);
             control.SetCoordinates((float)X, (float)Y);
             CloseGraphics(g, control);

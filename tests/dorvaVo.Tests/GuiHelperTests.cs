@@ -231,8 +231,32 @@ namespace dorvaVo.Tests
                 Assert.Equal("t", array[3].Text);
                 Assert.Equal(0, label.GetControlIndex());
 
+                int clicks = 0;
+                var cmd = new Button { Name = "_cmd_0" };
+                cmd.Click += (s, e) => clicks++;
+                panel.Controls.Add(cmd);
+                var cmds = new SortedList<int, Button> { { 0, cmd } };
+                cmds.LoadCtl(1);
+                Assert.Equal(1, cmds[1].GetControlIndex());
+                cmds[1].PerformClick();
+                Assert.Equal(1, clicks);
+                text.Text = "abc";
+                var boxes = new SortedList<int, TextBox> { { 0, text } };
+                boxes.LoadCtl(1);
+                Assert.Equal("abc", boxes[1].Text);
+
                 ControlHelper.SetToolTipText(text, "help");
                 Assert.Equal("help", ControlHelper.GetToolTipText(text));
+                var designed = new DesignedForm();
+                var bare = new BareForm();
+                designed.Controls.Add(new Button());
+                bare.Controls.Add(new Button());
+                ControlHelper.SetToolTipText(designed.Controls[0], "hello");
+                Assert.Equal("hello", designed.Tip.GetToolTip(designed.Controls[0]));
+                Assert.Equal("hello", ControlHelper.GetToolTipText(designed.Controls[0]));
+                ControlHelper.SetToolTipText(bare.Controls[0], "one");
+                ControlHelper.SetToolTipText(bare.Controls[0], "two");
+                Assert.Equal("two", ControlHelper.GetToolTipText(bare.Controls[0]));
 
                 text.SetLocked(true);
                 Assert.True(text.GetLocked());
@@ -244,11 +268,27 @@ namespace dorvaVo.Tests
             }
         }
 
+        private class DesignedForm : Form
+        {
+            private System.ComponentModel.IContainer components = new System.ComponentModel.Container();
+            public readonly ToolTip Tip;
+            public DesignedForm() { Tip = new ToolTip(components); }
+        }
+
+        private class BareForm : Form
+        {
+            private System.ComponentModel.IContainer components = null;
+        }
+
         [Fact]
         public void MsgBoxIsAnsweredAndInputBoxGivesTextOrEmpty()
         {
             Answer.When<Form>(f => Answer.Click(f, "Yes"));
             Assert.Equal(DialogResult.Yes, ControlHelper.MsgBox("Go on?", CoreEnums.MsgBoxStyle.YesNo | CoreEnums.MsgBoxStyle.Question, "Title"));
+            string title = null;
+            Answer.When<Form>(f => { title = f.Text; Answer.Click(f, "OK"); });
+            ControlHelper.MsgBox("Done", CoreEnums.MsgBoxStyle.OkOnly, (object)null);
+            Assert.Equal("dorvaVo.Tests", title);
 
             Answer.When<InputBox>(f => { f.Controls.OfType<TextBox>().First().Text = "typed"; Answer.Click(f, "OK"); });
             Assert.Equal("typed", ControlHelper.InputBox("Name?", "Ask", "default"));
@@ -296,6 +336,10 @@ namespace dorvaVo.Tests
         }
     }
 
+    public class SecondForm : Form
+    {
+    }
+
     public class FormTrackingTests
     {
         [Fact]
@@ -317,6 +361,10 @@ namespace dorvaVo.Tests
             tracked.Show();
             Application.DoEvents();
             Assert.Contains(tracked, ApplicationFormState.Forms);
+            Assert.Contains(tracked, ControlHelper.Forms);
+            Assert.Contains(plain, ApplicationFormState.Forms);
+            Assert.IsType<SecondForm>(ControlHelper.AddForm("dorvaVo.Tests.SecondForm"));
+            Assert.IsType<SecondForm>(ApplicationFormState.AddForm("dorvaVo.Tests.SecondForm"));
 
             plain.Show();
             plain.Close();
@@ -357,6 +405,16 @@ namespace dorvaVo.Tests
             form.FormClosing += (s, e) => reason = e.GetReason(s);
             form.Show();
             form.Close();
+            Assert.False(form.UserClosing);
+            Assert.NotEqual(Enums.CloseReason.UserClickedX, reason);
+
+            var clicked = new dorvaVo.GUI.Forms.Form();
+            clicked.FormClosing += (s, e) => reason = e.GetReason(s);
+            clicked.Show();
+            // The X button: the window's close command (WM_SYSCOMMAND SC_CLOSE), then WM_CLOSE.
+            var wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            wndProc.Invoke(clicked, new object[] { Message.Create(clicked.Handle, 0x0112, (IntPtr)0xF060, IntPtr.Zero) });
+            wndProc.Invoke(clicked, new object[] { Message.Create(clicked.Handle, 0x0010, IntPtr.Zero, IntPtr.Zero) });
             Assert.Equal(Enums.CloseReason.UserClickedX, reason);
         }
     }
@@ -382,6 +440,12 @@ namespace dorvaVo.Tests
                 Assert.True(button.Font.Size > 15f);
                 Assert.Equal(60, kept.Width);
                 Assert.Equal(100, kept.Top);
+
+                button.Left = 40;
+                Assert.Equal(40, button.Left);
+                form.Size = new Size(form.Width / 2, form.Height / 2);
+                Application.DoEvents();
+                Assert.Equal(20, button.Left);
             }
         }
     }

@@ -334,7 +334,8 @@ namespace dorvaVo.GUI
             if (frm==null) return;
             bool found = false;
             ToolTip strToolTip = null;
-            var container = frm.GetContainer().FirstOrDefault();
+            // A designer components field that is still null holds nothing, so it is passed over.
+            var container = frm.GetContainer().FirstOrDefault(c => c != null);
 
             if (container !=null)
             foreach (IComponent component in container.Components)
@@ -2048,15 +2049,15 @@ namespace dorvaVo.GUI
         }
 
         /// <summary>
-        /// Reads only from the per-form ToolTip created by SetToolTipText. A ToolTip found in the
-        /// designer container is not looked at here.
+        /// Reads from the ToolTip SetToolTipText writes to: the form's designer ToolTip, or else
+        /// the per-form one it created.
         /// </summary>
         public static string GetToolTipText(Control ctl)
         {
             var frm = ctl.FindForm();
             if (frm == null) return "";
-            ToolTip strToolTip = null;
-            if (localToolTips.TryGetValue(frm, out strToolTip))
+            ToolTip strToolTip = frm.GetContainer().FirstOrDefault(c => c != null)?.Components.OfType<ToolTip>().FirstOrDefault();
+            if (strToolTip != null || localToolTips.TryGetValue(frm, out strToolTip))
             {
                return strToolTip.GetToolTip(ctl);
             }
@@ -2153,7 +2154,7 @@ namespace dorvaVo.GUI
             }
         }
 
-        internal static List<Form> _openForms = new List<Form>();
+        internal static List<Form> _openForms = ApplicationFormState._openForms;
         internal static bool endEventWired = false;
 
         /// <summary>
@@ -2324,9 +2325,13 @@ namespace dorvaVo.GUI
             return -1;
         }
 
+        /// <summary>
+        /// formName is the full type name of a form of the calling program.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static System.Windows.Forms.Form AddForm(string formName)
         {
-            Assembly myAssembly = Assembly.GetExecutingAssembly();
+            Assembly myAssembly = Assembly.GetCallingAssembly();
             Object myObject;
             myObject = myAssembly.CreateInstance(formName);
             return (System.Windows.Forms.Form)myObject;
@@ -2344,8 +2349,9 @@ namespace dorvaVo.GUI
 
         /// <summary>
         /// Creates a new control array member by copying from the lowest-index element.
-        /// Serializable-typed property values are copied, along with event delegates kept in
-        /// same-named fields. An empty array throws.
+        /// Serializable-typed property values that the designer would keep are copied, along with
+        /// event delegates kept in same-named fields and the handlers in the component's event
+        /// list. The new element's name carries its own index. An empty array throws.
         /// </summary>
         public static void LoadCtl<T>(this SortedList<int, T> ctlArr, int index) where T : new()
         {
@@ -2358,7 +2364,8 @@ namespace dorvaVo.GUI
             foreach (PropertyDescriptor fromProp in from)
             {
                 var toProp = to[fromProp.Name];
-                if (fromProp.PropertyType.IsSerializable)
+                // Hidden properties such as SelectedText would add their value a second time.
+                if (fromProp.PropertyType.IsSerializable && fromProp.SerializationVisibility != DesignerSerializationVisibility.Hidden)
                 {
                     try
                     {
@@ -2388,6 +2395,14 @@ namespace dorvaVo.GUI
                     toProp.AddEventHandler(copy, eventDelegate);
                 }
             }
+            // Control events such as Click are kept in the component's event list, not in fields.
+            if (original is Component)
+            {
+                var events = typeof(Component).GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance);
+                ((EventHandlerList)events.GetValue(copy)).AddHandlers((EventHandlerList)events.GetValue(original));
+            }
+            if (copy is Control element)
+                element.Name = Regex.Replace(((Control)(object)original).Name, @"_\d+$", "_" + index);
 
             if (typeof(T) == typeof(PictureBox))
             {
@@ -2801,8 +2816,13 @@ namespace dorvaVo.GUI
         /// <summary>
         /// http://msdn.microsoft.com/en-us/library/system.windows.forms.messagebox.show.aspx
         /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static DialogResult MsgBox(object Prompt, Core.Enums.MsgBoxStyle Buttons, object Title)
         {
+            // A null title is the calling program's name, read here where the program is the
+            // caller.
+            if (Title == null)
+                Title = GetTitleFromAssembly(Assembly.GetCallingAssembly());
             if (Title != null)
             {
                 // A blank title becomes empty rather than null, so the string overload shows a
@@ -3015,7 +3035,7 @@ namespace dorvaVo.GUI
             string lpClassName = null;
             // An exact title match is tried first, then a title that starts with the text, then
             // one that ends with it. All comparisons ignore case.
-            IntPtr ptr = Win32.NativeMethods.FindWindow(ref lpClassName, ref Title);
+            IntPtr ptr = Win32.NativeMethods.FindWindow(lpClassName, Title);
             if (ptr == IntPtr.Zero)
             {
                 var cmp = 0;
@@ -3080,7 +3100,7 @@ namespace dorvaVo.GUI
         public static void SendKeys(string keys, bool wait)
         {
             if (wait) System.Windows.Forms.SendKeys.SendWait(keys);
-            else System.Windows.Forms.SendKeys.SendWait(keys);
+            else System.Windows.Forms.SendKeys.Send(keys);
         }
 
         public static int GetHandle(this object ctl)

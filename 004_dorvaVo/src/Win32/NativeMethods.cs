@@ -16,7 +16,7 @@ namespace dorvaVo.Win32
         internal static extern IntPtr GetDesktopWindow();
 
         [DllImport("user32.dll", CharSet = CharSet.Auto)]
-        internal static extern IntPtr FindWindow(ref string lpClassName, ref string lpWindowName);
+        internal static extern IntPtr FindWindow(string lpClassName, string lpWindowName);
 
         [DllImport("user32.dll", CharSet = CharSet.Auto)]
         internal static extern int GetWindowText(IntPtr hWnd, StringBuilder lpString, int nMaxCount);

@@ -20,18 +20,19 @@ namespace dorvaVo.GUI.Forms.Support
   {
     internal static InstalledFontCollection installedFonts = null;
     internal static bool inCloseForm = false;
-    internal static List<Form> _openForms = new List<Form>();
+    // One list with ControlHelper's, so a form added through either is in both Forms.
+    internal static List<System.Windows.Forms.Form> _openForms = new List<System.Windows.Forms.Form>();
     internal static bool endEventWired = false;
 
     /// <summary>
     /// Returns a read-only wrapper over the live list, so later shows and closes are visible
     /// through an already obtained collection.
     /// </summary>
-    public static ReadOnlyCollection<Form> Forms
+    public static ReadOnlyCollection<System.Windows.Forms.Form> Forms
     {
       get
       {
-        return new ReadOnlyCollection<Form>(_openForms);
+        return new ReadOnlyCollection<System.Windows.Forms.Form>(_openForms);
       }
     }
 
@@ -134,12 +135,13 @@ namespace dorvaVo.GUI.Forms.Support
     }
 
     /// <summary>
-    /// formName must be a full type name within this assembly; if no such type is found, the cast
-    /// gets null and returns null.
+    /// formName must be a full type name within the calling program; if no such type is found,
+    /// the cast gets null and returns null.
     /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static System.Windows.Forms.Form AddForm(string formName)
     {
-      Assembly assembly = Assembly.GetExecutingAssembly();
+      Assembly assembly = Assembly.GetCallingAssembly();
       return (System.Windows.Forms.Form)assembly.CreateInstance(formName);
     }
   }

@@ -88,13 +88,17 @@ namespace dorvaVo.GUI.Forms.Support
       if (_working)
         return;
 
+      float relativeHeight = _form.Height / (float)((Rectangle)_originalControlBounds[_form.GetHashCode()]).Height;
+      float relativeWidth = _form.Width / (float)((Rectangle)_originalControlBounds[_form.GetHashCode()]).Width;
+
       // When the program moves or sizes a control itself, that value becomes its new baseline, so
-      // later scaling starts from it.
+      // later scaling starts from it. The baseline is kept at the original form size, so the value
+      // is unscaled first.
       if (_originalControlBounds.ContainsKey(control.GetHashCode()))
       {
         if (specified == BoundsSpecified.Location)
         {
-          _originalControlBounds[control.GetHashCode()] = new Rectangle(control.Location, ((Rectangle)_originalControlBounds[control.GetHashCode()]).Size);
+          _originalControlBounds[control.GetHashCode()] = new Rectangle(new Point(CalculateNewMeasurement(control.Left, 1 / relativeWidth), CalculateNewMeasurement(control.Top, 1 / relativeHeight)), ((Rectangle)_originalControlBounds[control.GetHashCode()]).Size);
         }
 
         if (specified == BoundsSpecified.Size)
@@ -103,7 +107,7 @@ namespace dorvaVo.GUI.Forms.Support
           // baseline.
           if (control.Dock == DockStyle.None)
           {
-            _originalControlBounds[control.GetHashCode()] = new Rectangle(((Rectangle)_originalControlBounds[control.GetHashCode()]).Location, control.Size);
+            _originalControlBounds[control.GetHashCode()] = new Rectangle(((Rectangle)_originalControlBounds[control.GetHashCode()]).Location, new Size(CalculateNewMeasurement(control.Width, 1 / relativeWidth), CalculateNewMeasurement(control.Height, 1 / relativeHeight)));
           }
         }
       }
@@ -115,7 +119,7 @@ namespace dorvaVo.GUI.Forms.Support
 
       _working = true;
 
-      ResizeControlAndChildren(control, _form.Height / (float)((Rectangle)_originalControlBounds[_form.GetHashCode()]).Height, _form.Width / (float)((Rectangle)_originalControlBounds[_form.GetHashCode()]).Width);
+      ResizeControlAndChildren(control, relativeHeight, relativeWidth);
 
       if (ResizeComplete != null)
         ResizeComplete(this, null);

@@ -2,6 +2,7 @@ using dorvaVo.GUI;
 using static dorvaVo.GUI.Enums;
 using System;
 using System.Drawing;
+using System.IO;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 
@@ -13,7 +14,7 @@ namespace dorvaVo.MSComDlg
         private SaveFileDialog saveDiag = new SaveFileDialog();
         private FontDialog fontDiag = new FontDialog();
         private ColorDialog colorDiag = new ColorDialog();
-        private PrintDialog printDiag = new PrintDialog();
+        private PrintDialog printDiag = new PrintDialog { Document = new PrintDocument() };
 
         private Color _color;
         private int _flags;
@@ -34,6 +35,7 @@ namespace dorvaVo.MSComDlg
 
         public CommonDialog()
         {
+            _font = fontDiag.Font;
         }
 
         public string FileName { get => _fileName;
@@ -103,11 +105,20 @@ namespace dorvaVo.MSComDlg
         /// value set or chosen.
         /// </summary>
         public Color Color { get => _color; set { colorDiag.Color = value; _color = value; } }
-        public int Flags { get => _flags; set => _flags = value; }
+        /// <summary>
+        /// cdlOFNAllowMultiselect lets the open dialog choose several files.
+        /// </summary>
+        public int Flags
+        {
+            get => _flags; set
+            {
+                _flags = value;
+                openDiag.Multiselect = (value & (int)FileOpenConstants.cdlOFNAllowMultiselect) != 0;
+            }
+        }
         public string FontName
         {
-            // _font starts unset, so reading or setting any font property before one is assigned
-            // or picked in ShowFont depends on how the helper treats a null font.
+            // _font starts as the font dialog's own font.
             get => _font.Name; set
             {
                 // Each setter swaps in a new font from the helper and pushes it to the dialog, so
@@ -177,7 +188,8 @@ namespace dorvaVo.MSComDlg
 
         /// <summary>
         /// Every Show* method goes through here. A result other than OK counts as a cancel, and it
-        /// throws only when CancelError is set; otherwise the caller gets false.
+        /// raises error cdlCancel (32755) only when CancelError is set; otherwise the caller gets
+        /// false.
         /// </summary>
         private bool HasSuccess(System.Windows.Forms.CommonDialog dialog)
         {
@@ -185,7 +197,7 @@ namespace dorvaVo.MSComDlg
             if (r == DialogResult.OK) { return true; }
             else if(_cancelError)
             {
-                throw new Exception("User cancelled common dialog");
+                Microsoft.VisualBasic.Information.Err().Raise((int)ErrorConstants.cdlCancel, "CommonDialog", "Cancel was selected.");
             }
             return false;
         }
@@ -199,6 +211,8 @@ namespace dorvaVo.MSComDlg
             {
                 _fileName = openDiag.FileName;
                 _fileNames = openDiag.FileNames;
+                _fileTitle = Path.GetFileName(_fileName);
+                _filterIndex = openDiag.FilterIndex;
             }
             else { }
         }
@@ -207,6 +221,8 @@ namespace dorvaVo.MSComDlg
             if (HasSuccess(saveDiag))
             {
                 _fileName = saveDiag.FileName;
+                _fileTitle = Path.GetFileName(_fileName);
+                _filterIndex = saveDiag.FilterIndex;
             }
             else { _fileName = ""; }
         }
@@ -227,19 +243,27 @@ namespace dorvaVo.MSComDlg
             else { }
         }
         /// <summary>
-        /// The topic fields HelpCommand, HelpKey and HelpContext are not passed on; only the help
-        /// file is opened, with the active form as parent.
+        /// Opens the help file, with the active form as parent, at the HelpKey keyword for
+        /// cdlHelpKey and at the HelpContext topic for cdlHelpContext.
         /// </summary>
         public void ShowHelp()
         {
-            Help.ShowHelp(Form.ActiveForm, _helpFile);
+            if (_helpCommand == (short)HelpConstants.cdlHelpKey)
+                Help.ShowHelp(Form.ActiveForm, _helpFile, _helpKey);
+            else if (_helpCommand == (short)HelpConstants.cdlHelpContext)
+                Help.ShowHelp(Form.ActiveForm, _helpFile, HelpNavigator.TopicId, HelpContext.ToString());
+            else
+                Help.ShowHelp(Form.ActiveForm, _helpFile);
         }
         public void ShowPrinter()
         {
+            // The orientation goes to the dialog in its document's page settings and is read back.
+            printDiag.Document.DefaultPageSettings.Landscape = Orientation == PrinterOrientationConstants.cdlLandscape;
             if (HasSuccess(printDiag))
             {
                 // These settings are kept in a private field that no property here exposes.
                 _printerSettings = printDiag.PrinterSettings;
+                Orientation = printDiag.Document.DefaultPageSettings.Landscape ? PrinterOrientationConstants.cdlLandscape : PrinterOrientationConstants.cdlPortrait;
             }
         }
     }

@@ -67,11 +67,11 @@ namespace dorvaVo.WPF {
       _page++;
     }
     /// <summary>
-    /// The final NewPage flushes whatever is still drawn as the last page; afterwards the page list
-    /// and count are reset so the next document starts at page 1.
+    /// The final NewPage flushes whatever is still drawn as the last page, when anything is; afterwards
+    /// the page list and count are reset so the next document starts at page 1.
     /// </summary>
     public void EndDoc() {
-      NewPage();
+      if (Children.Count > 0) NewPage();
       PanelPaginator paginator = new PanelPaginator(_pages);
       PrintDialog diag = getDiag();
       diag.PrintDocument(paginator, "WPF Document");

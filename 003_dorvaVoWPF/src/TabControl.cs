@@ -28,7 +28,7 @@ namespace dorvaVo.WPF {
     }
 
     public List<System.Windows.Controls.TabItem> TabPages {
-      get { return null; }
+      get { return new List<System.Windows.Controls.TabItem>(System.Linq.Enumerable.OfType<System.Windows.Controls.TabItem>(Items)); }
     }
 
     public int TabCount {
@@ -47,9 +47,9 @@ namespace dorvaVo.WPF {
     }
 
     public new int SelectedIndex {
-      // Both branches return 0, so the selection is always reported as index 0.
-      get { if (base.SelectedIndex < 0) return 0; else { int index = 0; return index; } }
-      set { /*no implementation */ }
+      // With nothing selected the selection is reported as index 0.
+      get { if (base.SelectedIndex < 0) return 0; else { return base.SelectedIndex; } }
+      set { base.SelectedIndex = value; }
     }
 
     [Browsable(true)]
@@ -85,7 +85,7 @@ namespace dorvaVo.WPF {
     /// <param name="tabIndex">A zero-based index of the tabpage</param>
     /// <returns></returns>
     public bool GetTabVisible(int tabIndex) {
-      return false;
+      return InternalTabPageCollection[tabIndex].Visibility == System.Windows.Visibility.Visible;
     }
 
     /// <summary>
@@ -124,6 +124,7 @@ namespace dorvaVo.WPF {
     }
 
     public void SetTabVisible(int tabIndex, bool visible) {
+      InternalTabPageCollection[tabIndex].Visibility = visible ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
     }
 
     /// <summary>
@@ -145,7 +146,6 @@ namespace dorvaVo.WPF {
     private List<System.Windows.Controls.TabItem> InternalTabPageCollection {
       // The collection is built once and cached; later changes to the items are not reflected.
       get {
-        // Locking on TabPages throws, because that property returns null.
         lock (TabPages) {
           if (_internalTabPageCollection == null) {
             _internalTabPageCollection = new List<System.Windows.Controls.TabItem>();

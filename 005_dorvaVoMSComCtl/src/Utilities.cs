@@ -43,6 +43,12 @@ namespace dorvaVo.MSComCtl
         public static SortOrder SetSortOrder(this ListView list, SortOrder sorting)
         {
             list.Sorting = sorting;
+            // An attached sorter takes the new order, and the list is sorted again.
+            if (list.ListViewItemSorter is ListViewSorter sorter)
+            {
+                sorter.Order = sorting;
+                list.Sort();
+            }
             return sorting;
         }
 
@@ -113,12 +119,13 @@ namespace dorvaVo.MSComCtl
             else if (y == null)
                 return 1;
 
-            if (_sort_key > -1 && x.SubItems.Count == y.SubItems.Count)
+            if (_sort_key > -1)
             {
-                // SortKey counts from the first subitem after the item text, so key 0 reads
-                // SubItems[1], the second column. This path runs only when both rows have the same
-                // subitem count; otherwise both rows compare by item text.
-                retCode = x.SubItems[_sort_key + 1].Text.CompareTo(y.SubItems[_sort_key + 1].Text);
+                // SortKey 0 is the item text (SubItems[0]), 1 the first subitem; a row without
+                // that cell compares as empty text.
+                string xText = x.SubItems.Count > _sort_key ? x.SubItems[_sort_key].Text : "";
+                string yText = y.SubItems.Count > _sort_key ? y.SubItems[_sort_key].Text : "";
+                retCode = xText.CompareTo(yText);
             }
             else
             {

@@ -34,14 +34,28 @@ namespace dorvaVo.Tests
         {
             string folder = Folder();
             string file = Path.Combine(folder, "open.txt");
+            string second = Path.Combine(folder, "more.txt");
             File.WriteAllText(file, "x");
+            File.WriteAllText(second, "y");
             try
             {
-                var dialog = new CommonDialog { InitialDirectory = folder };
-                Answer.When<Form>(f => Choose(f, file, "Open"));
+                var dialog = new CommonDialog { InitialDirectory = folder, Filter = "Logs|*.log|Text|*.txt", FilterIndex = 1 };
+                Assert.NotEmpty(dialog.FontName);
+                Answer.When<Form>(f =>
+                {
+                    f.Controls.OfType<System.Windows.Forms.ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDownList).SelectedIndex = 1;
+                    Choose(f, file, "Open");
+                });
                 dialog.ShowOpen();
                 Assert.Equal(file, dialog.FileName);
                 Assert.Equal(new[] { file }, dialog.FileNames);
+                Assert.Equal("open.txt", dialog.FileTitle);
+                Assert.Equal(2, dialog.FilterIndex);
+
+                dialog.Flags = (int)dorvaVo.GUI.Enums.FileOpenConstants.cdlOFNAllowMultiselect;
+                Answer.When<Form>(f => Choose(f, "\"open.txt\" \"more.txt\"", "Open"));
+                dialog.ShowOpen();
+                Assert.Equal(new[] { file, second }, dialog.FileNames.OrderByDescending(n => n.EndsWith("open.txt")));
 
                 Answer.When<Form>(f => Answer.Click(f, "Cancel"));
                 dialog.ShowOpen();
@@ -49,7 +63,7 @@ namespace dorvaVo.Tests
 
                 dialog.CancelError = true;
                 Answer.When<Form>(f => Answer.Click(f, "Cancel"));
-                Assert.Throws<Exception>(new Action(dialog.ShowOpen));
+                Assert.Equal((int)dorvaVo.GUI.Enums.ErrorConstants.cdlCancel, dorvaVo.Core.ExceptionUtils.Number(Assert.ThrowsAny<Exception>(new Action(dialog.ShowOpen))));
             }
             finally
             {
@@ -66,6 +80,7 @@ namespace dorvaVo.Tests
             Answer.When<Form>(f => Choose(f, file, "Save"));
             dialog.ShowSave();
             Assert.Equal(file, dialog.FileName);
+            Assert.Equal("save.txt", dialog.FileTitle);
 
             Answer.When<Form>(f => Answer.Click(f, "Cancel"));
             dialog.ShowSave();
@@ -85,8 +100,8 @@ namespace dorvaVo.Tests
             Assert.Equal(Color.Empty, dialog.Color);
 
             dialog.FontName = FontFamily.GenericSerif.Name;
-            dialog.FontSize = 14;
             dialog.FontBold = true;
+            dialog.FontSize = 14;
             dialog.FontUnderLine = true;
             Answer.When<Form>(f => Answer.Click(f, "OK"));
             dialog.ShowFont();
@@ -100,7 +115,20 @@ namespace dorvaVo.Tests
         [Fact]
         public void ShowPrinterIsAnsweredAndItsCancelThrowsWithCancelError()
         {
-            var dialog = new CommonDialog();
+            var dialog = new CommonDialog { Orientation = dorvaVo.GUI.Enums.PrinterOrientationConstants.cdlLandscape };
+            var printDialog = (PrintDialog)typeof(CommonDialog).GetField("printDiag", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog);
+            bool landscape = false;
+            Answer.When<Form>(f =>
+            {
+                // the user turns the page upright in the dialog
+                landscape = printDialog.Document.DefaultPageSettings.Landscape;
+                printDialog.Document.DefaultPageSettings.Landscape = false;
+                Answer.Click(f, "OK");
+            });
+            dialog.ShowPrinter();
+            Assert.True(landscape);
+            Assert.Equal(dorvaVo.GUI.Enums.PrinterOrientationConstants.cdlPortrait, dialog.Orientation);
+
             Answer.When<Form>(f => Answer.Click(f, "Cancel"));
             dialog.ShowPrinter();
             dialog.CancelError = true;

@@ -26,19 +26,27 @@ namespace dorvaVo.Tests
                 var list = MakeList(new[] { "a", "2" }, new[] { "b", "3" }, new[] { "c", "1" });
                 form.Controls.Add(list);
                 form.Show();
-                list.SetSortKey(0);
+                list.SetSortKey(1);
                 Assert.Equal(new[] { "c", "a", "b" }, Texts(list));
-                Assert.Equal(0, list.GetSortKey());
+                Assert.Equal(1, list.GetSortKey());
+
+                list.SetSortKey(1);
+                Assert.Equal(new[] { "b", "a", "c" }, Texts(list));
+                list.SetSortOrder(SortOrder.Ascending);
+                Assert.Equal(new[] { "c", "a", "b" }, Texts(list));
 
                 list.SetSortKey(0);
-                Assert.Equal(new[] { "b", "a", "c" }, Texts(list));
+                Assert.Equal(new[] { "a", "b", "c" }, Texts(list));
+                list.Items.Add(new ListViewItem("d"));
+                list.SetSortKey(1);
+                Assert.Equal(new[] { "d", "c", "a", "b" }, Texts(list));
             }
         }
 
         [Fact]
         public void FloatingColumnSortBreaksTiesByTheOtherColumns()
         {
-            var sorter = new ListViewSorter(SortOrder.Ascending, 0) { FloatingColumnSort = true };
+            var sorter = new ListViewSorter(SortOrder.Ascending, 1) { FloatingColumnSort = true };
             var x = new ListViewItem(new[] { "b", "1" });
             var y = new ListViewItem(new[] { "a", "1" });
             Assert.True(sorter.Compare(x, y) > 0);

@@ -697,8 +697,8 @@ namespace dorvaVo.Core
 
         /// <summary>
         /// Numbers come out with a leading space when not negative and without the zero before the
-        /// point, so 5 gives " 5", 0.5 gives " .5" and -0.5 gives "-.5". DBNull gives "Null", and other non-numeric
-        /// types throw.
+        /// point, so 5 gives " 5", 0.5 gives " .5" and -0.5 gives "-.5". DBNull gives "Null", and
+        /// other non-numeric types throw.
         /// </summary>
         public static string Str(this object obj)
         {

@@ -947,7 +947,10 @@ namespace dorvaVo.GUI
         private static Pen GetPen(this Control control, Color color, float width = 0f)
         {
             int style = GetDrawStyle(control);
-            return new Pen(color, width > 0 ? width : GetDrawWidth(control)) { DashStyle = style >= 1 && style <= 4 ? (System.Drawing.Drawing2D.DashStyle)style : System.Drawing.Drawing2D.DashStyle.Solid };
+            var pen = new Pen(color, width > 0 ? width : GetDrawWidth(control));
+            if (style >= 1 && style <= 4)
+                pen.DashStyle = (System.Drawing.Drawing2D.DashStyle)style;
+            return pen;
         }
 
         /// <summary>

@@ -242,6 +242,33 @@ namespace dorvaVo.Tests
         }
 
         [Fact]
+        public void ARaisedNumberReadsTheSameInEveryHandler()
+        {
+            int inner = 0;
+            try
+            {
+                try
+                {
+                    dorvaVo.VB6.Information.Err().Raise(Microsoft.VisualBasic.Constants.vbObjectError + 77, "App", "Nested");
+                }
+                catch (Exception ex)
+                {
+                    GlobalException.Initialize(ex);
+                    inner = GlobalException.Number;
+                    throw;
+                }
+            }
+            catch (Exception ex)
+            {
+                Assert.Equal(ex.Number(), inner);
+                GlobalException.Initialize(ex);
+            }
+            Assert.Equal(Microsoft.VisualBasic.Constants.vbObjectError + 77, inner);
+            Assert.Equal(inner, GlobalException.Number);
+            Assert.Equal(inner, dorvaVo.VB6.Information.Err().Number);
+        }
+
+        [Fact]
         public void Comparer2SortsByItsComparison()
         {
             var list = new List<int> { 1, 3, 2 };

@@ -57,14 +57,13 @@ namespace dorvaVo.Core
         }
 
         /// <summary>
-        /// The classic Visual Basic error number of an exception, as the Err object maps it.
+        /// The classic Visual Basic error number of an exception, as the Err object maps it; Err
+        /// goes on holding the error.
         /// </summary>
         public static int Number(this Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            int number = Microsoft.VisualBasic.Information.Err().Number;
-            ProjectData.ClearProjectError();
-            return number;
+            return Microsoft.VisualBasic.Information.Err().Number;
         }
     }
 }

@@ -239,11 +239,8 @@ namespace dorvaVo.Tests
             new VBFixedStringAttribute(0);
             Assert.Equal(5, GlobalException.Number);
             Assert.Contains("32767", GlobalException.Description);
-        }
 
-        [Fact]
-        public void ARaisedNumberReadsTheSameInEveryHandler()
-        {
+            // A raised number reads the same in every handler, and Err still holds it.
             int inner = 0;
             try
             {

@@ -54,6 +54,14 @@ namespace dorvaVo.Tests
             col.Clear();
             Assert.Equal(0, col.Count);
             Assert.Throws<ArgumentOutOfRangeException>(() => col[1]);
+
+            // a key whose value equals the placeholder's removes its own item
+            var nums = new Collection<int>();
+            nums.Add(1, "one");
+            nums.Add(0, "zero");
+            nums.Add(2);
+            nums.Remove("zero");
+            Assert.Equal(new[] { 1, 2 }, new[] { nums[1], nums[2] });
         }
     }
 
@@ -137,6 +145,7 @@ namespace dorvaVo.Tests
         {
             public string Name { get; set; } = "sample";
             public int Add(int a, int b) { return a + b; }
+            public void Fail() { throw new InvalidOperationException("own"); }
         }
 
         [Fact]
@@ -148,6 +157,8 @@ namespace dorvaVo.Tests
 
             dynamic text = new Dyn("12.5");
             Assert.Equal(12.5, (double)text.Val());
+
+            Assert.Equal("own", Assert.Throws<InvalidOperationException>(() => d.Fail()).Message);
         }
     }
 

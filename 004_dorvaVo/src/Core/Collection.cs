@@ -199,9 +199,9 @@ namespace dorvaVo.Core
       {
          if (keyData.ContainsKey(key))
          {
-            // Removes the first equal value in the list, which may be a different item than the
-            // keyed one, and the key.
-            listData.Remove(keyData[key]);
+            // Removes the item at the key's position, the one a read by the key gives, and the key.
+            int index = GetFromKey(key);
+            if (index > 0) listData.RemoveAt(index);
             keyData.Remove(key);
          }
       }

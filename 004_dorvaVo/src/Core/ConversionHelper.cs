@@ -265,12 +265,15 @@ namespace dorvaVo.Core
         }
 
         /// <summary>
-        /// Pins obj and returns its address truncated to 32 bits. The GCHandle is never freed, so
-        /// every call leaves obj pinned, and Alloc throws for objects that cannot be pinned.
+        /// Pins obj and returns its address truncated to 32 bits. The pin is released before the
+        /// address is returned, and Alloc throws for objects that cannot be pinned.
         /// </summary>
         public static int ObjPtr(object obj)
         {
-            return GCHandle.Alloc(obj, GCHandleType.Pinned).AddrOfPinnedObject().ToInt32();
+            GCHandle handle = GCHandle.Alloc(obj, GCHandleType.Pinned);
+            int address = unchecked((int)handle.AddrOfPinnedObject().ToInt64());
+            handle.Free();
+            return address;
         }
 
         public static int StrPtr(string str)
@@ -1112,7 +1115,7 @@ namespace dorvaVo.Core
 
         /// <summary>
         /// True when obj's type, or one of its base types, has the full name typeName. The result
-        /// is cached per runtime type and name. The dictionary is not synchronized.
+        /// is cached per runtime type and name, in a dictionary safe for concurrent use.
         /// </summary>
         public static bool IsOfType(this object obj, string typeName)
         {
@@ -1131,7 +1134,7 @@ namespace dorvaVo.Core
             {
                 flag = type2.FullName == typeName;
             }
-            ConversionHelper._isAssignable.Add(key, flag);
+            ConversionHelper._isAssignable[key] = flag;
             return flag;
         }
 
@@ -1279,6 +1282,6 @@ namespace dorvaVo.Core
             return propertyInfo.GetValue(ctl);
         }
 
-        private static Dictionary<string, bool> _isAssignable = new Dictionary<string, bool>();
+        private static System.Collections.Concurrent.ConcurrentDictionary<string, bool> _isAssignable = new System.Collections.Concurrent.ConcurrentDictionary<string, bool>();
     }
 }

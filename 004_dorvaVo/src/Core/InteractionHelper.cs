@@ -100,6 +100,7 @@ namespace dorvaVo.Core
 				else
 					ps.WaitForExit(timeout);
 			}
+			ps.Dispose();
 			return returnval;
 		}
 		public static Enums.StartMode GetStartMode()
@@ -127,12 +128,14 @@ namespace dorvaVo.Core
 			{
 				// Only the last match is killed.
 				Process theprocess = processes[(processes.Length - 1)];
-				if (theprocess.HasExited)
-					return;
-
-				Thread.Sleep(250);
-				theprocess.Kill();
+				if (!theprocess.HasExited)
+				{
+					Thread.Sleep(250);
+					theprocess.Kill();
+				}
 			}
+			foreach (Process process in processes)
+				process.Dispose();
 		}
 
 		[SecurityCritical()]

@@ -288,10 +288,15 @@ namespace dorvaVo.Core.Dynamic
                 result = Inject(result);
                 return true;
             }
+            catch (TargetInvocationException ex)
+            {
+                // An exception thrown by the invoked method itself reaches the caller.
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
+                throw;
+            }
             catch
             {
-                // Any exception, including one thrown by the invoked method, is reported as a
-                // failed bind.
+                // Any other exception is reported as a failed bind.
                 result = null;
                 return false;
             }

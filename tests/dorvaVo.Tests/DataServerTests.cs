@@ -102,6 +102,7 @@ namespace dorvaVo.Tests
                 connection.Execute($"DELETE FROM {table} WHERE name = 'bolt'");
                 connection.CommitTrans();
                 Assert.Equal(2L, Db.Scalar(connection, $"SELECT COUNT(*) FROM {table}"));
+                connection.CommitTrans();
             }
         }
     }
@@ -139,16 +140,18 @@ namespace dorvaVo.Tests
                 Assert.Equal(50, rs.Fields["name"].DefinedSize);
                 Assert.Equal(10, rs.Fields["price"].Precision);
                 Assert.Equal(2, rs.Fields["price"].NumericScale);
+                Assert.NotNull(rs.Fields["price"].Properties);
 
                 rs.MoveFirst();
                 Assert.Equal("bo", rs.Fields["name"].GetChunk(2));
                 Assert.Equal("lt", rs.Fields["name"].GetChunk(3));
                 Assert.Null(rs.Fields["name"].GetChunk(2));
-                connection.Execute($"CREATE TABLE Blob_{table} (data VARBINARY(10) NULL)");
+                connection.Execute($"CREATE TABLE Blob_{table} (data VARBINARY(10) NULL, ratio FLOAT NULL)");
                 var insert = new Command { Connection = connection, CommandText = $"INSERT Blob_{table} (data) VALUES (@data)" };
                 insert.Parameters.Add(new SqlParameter("@data", new byte[] { 1, 2, 3 }));
                 insert.Execute();
-                rs.Open($"SELECT data FROM Blob_{table}", connection);
+                rs.Open($"SELECT data, ratio FROM Blob_{table}", connection);
+                Assert.Equal(0d, rs.Fields[1].GetValueOrDefault());
                 Assert.Equal(new byte[] { 1, 2 }, rs.Fields[0].GetChunk(2));
                 Assert.Equal(new byte[] { 3 }, rs.Fields[0].GetChunk(2));
                 Assert.Null(rs.Fields[0].GetChunk(2));
@@ -298,7 +301,16 @@ namespace dorvaVo.Tests
                 Assert.Equal(1, rs.RecordCount);
                 Assert.Equal("nut", rs.Fields[0].Value);
 
+                System.Data.Common.DbCommand plain = new SqlCommand($"SELECT name FROM {table} WHERE qty = @qty", connection.DbConnection as SqlConnection);
+                Command wrapped = plain;
+                wrapped.Parameters.Add(new SqlParameter("@qty", 7));
+                Assert.Equal("washer", plain.ExecuteScalar());
+
                 var second = new Command();
+                second.InitializeConnection((object)null);
+                second.InitializeConnection("");
+                new Recordset().InitializeConnection((object)null);
+                new Recordset().InitializeConnection("");
                 second.InitializeConnection(Db.ConnectionString);
                 Assert.True(second.ConnectionIsOpen);
                 Assert.Equal(3, second.Execute($"SELECT * FROM {table}").RecordCount);
@@ -336,6 +348,7 @@ namespace dorvaVo.Tests
             var builder = new SqlConnectionStringBuilder(Db.ConnectionString);
             using (var sql = new SqlConnection())
             {
+                sql.Open(Db.ConnectionString, builder.UserID, builder.Password);
                 sql.Open(Db.ConnectionString, builder.UserID, builder.Password);
                 Assert.Equal(ConnectionState.Open, sql.State);
 

@@ -73,8 +73,10 @@ namespace dorvaVo.DataLib
       if (DbConnection != null)
       {
         if (_transaction != null)
+        {
           _transaction.Commit();
-        DisposeTransaction();
+          DisposeTransaction();
+        }
       }
     }
 
@@ -203,6 +205,7 @@ namespace dorvaVo.DataLib
       cmd.CommandType = CommandType.Text;
       cmd.Connection = DbConnection;
       cmd.ExecuteNonQuery();
+      cmd.Dispose();
     }
 
     public void RollbackTrans()

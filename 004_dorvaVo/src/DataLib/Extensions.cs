@@ -24,11 +24,11 @@ namespace dorvaVo.DataLib {
 				UserID = Username,
 				Password = Password
 			};
-			conn.ConnectionString = sqlConStrBuild.ToString();
-			// An already open connection is left open, so the new credentials only take effect on
-			// the next open.
-			if(conn.State != ConnectionState.Open)
+			// An already open connection is left open as it is; the credentials are not applied to it.
+			if(conn.State != ConnectionState.Open) {
+				conn.ConnectionString = sqlConStrBuild.ToString();
 				conn.Open();
+			}
 		}
 
 		public static void Open(this OdbcConnection conn, string dns, string Username, string Password) {
@@ -36,9 +36,10 @@ namespace dorvaVo.DataLib {
 			sqlConStrBuild.Dsn = dns;
 			sqlConStrBuild.Add("UID", Username);
 			sqlConStrBuild.Add("PWD", Password);
-			conn.ConnectionString = sqlConStrBuild.ToString();
-			if(conn.State != ConnectionState.Open)
+			if(conn.State != ConnectionState.Open) {
+				conn.ConnectionString = sqlConStrBuild.ToString();
 				conn.Open();
+			}
 		}
 
 		/// <summary>

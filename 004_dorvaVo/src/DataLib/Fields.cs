@@ -16,7 +16,7 @@ namespace dorvaVo.DataLib {
 			get {
 				// An unknown column name gives null instead of throwing.
 				return Recordset.HasColumn(columnName) ?
-						this[Recordset.GetOrdinal(columnName)] as TField :
+						Find(f => f.Ordinal == Recordset.GetOrdinal(columnName)) :
 						default(TField);
 			}
 		}

@@ -27,7 +27,7 @@ namespace dorvaVo.DataLib {
 				if(param != null)
 					_command.Parameters[param.ParameterName] = value;
 				else
-					_command.Parameters[parameterName] = value;
+					_command.Parameters.Add(value);
 			}
 		}
 

@@ -49,7 +49,10 @@ public class Field : Field<OleDbType, Recordset>
                     return default( DateTime );
                 case OleDbType.Currency:
                 case OleDbType.Decimal:
+                case OleDbType.Numeric:
                     return decimal.Zero;
+                case OleDbType.Double:
+                    return 0d;
                 case OleDbType.Integer:
                     return 0;
 

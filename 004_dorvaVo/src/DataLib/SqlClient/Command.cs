@@ -102,11 +102,11 @@ namespace dorvaVo.DataLib.SqlClient
 		}
 		public void InitializeConnection(string connectionString)
 		{
-			// An empty string with an open connection only closes it. An empty string while closed
-			// falls through and builds a new Connection.
-			if (string.IsNullOrEmpty(connectionString) && ConnectionIsOpen)
+			// An empty string only closes an open connection.
+			if (string.IsNullOrEmpty(connectionString))
 			{
-				this.Connection.Close();
+				if (ConnectionIsOpen)
+					this.Connection.Close();
 				return;
 			}
 
@@ -117,9 +117,10 @@ namespace dorvaVo.DataLib.SqlClient
 		}
 		public void InitializeConnection(object connection)
 		{
-			if (connection == null && ConnectionIsOpen)
+			if (connection == null)
 			{
-				this.Connection.Close();
+				if (ConnectionIsOpen)
+					this.Connection.Close();
 				return;
 			}
 
@@ -146,13 +147,13 @@ namespace dorvaVo.DataLib.SqlClient
 		public bool Prepared { get; set; }
 		#endregion
 		/// <summary>
-		/// Wraps an existing DbCommand. The parameter collection still points at the SqlCommand
-		/// created in the constructor.
+		/// Wraps an existing DbCommand; the parameter collection wraps it too.
 		/// </summary>
 		public static implicit operator Command(DbCommand comm)
 		{
 			Command result = new Command();
 			result.InternalCommand = comm;
+			result._parameterCol = new ParameterCollection(comm as SqlCommand);
 			return result;
 		}
 	}

@@ -16,6 +16,7 @@ namespace dorvaVo.DataLib.SqlClient
 		}
 		internal Field(Recordset recordset, int ordinal) : base(recordset, ordinal) 
 		{
+			_properties = new System.Data.PropertyCollection();
 		}
 		#endregion Constructors
 
@@ -61,6 +62,7 @@ namespace dorvaVo.DataLib.SqlClient
 					case SqlDbType.Int:
 						return (int) 0;
 					case SqlDbType.Float:
+						return (double) 0;
 					case SqlDbType.Real:
 						return (float) 0;
 						case SqlDbType.SmallInt:

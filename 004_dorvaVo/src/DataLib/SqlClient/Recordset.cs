@@ -159,9 +159,10 @@ namespace dorvaVo.DataLib.SqlClient
 
         public void InitializeConnection(string connectionString)
         {
-            if (string.IsNullOrEmpty(connectionString) && ActiveConnectionIsOpen)
+            if (string.IsNullOrEmpty(connectionString))
             {
-                ActiveConnection.Close();
+                if (ActiveConnectionIsOpen)
+                    ActiveConnection.Close();
                 return;
             }
 
@@ -173,9 +174,10 @@ namespace dorvaVo.DataLib.SqlClient
 
         public void InitializeConnection(object connection)
         {
-            if (connection == null && ActiveConnectionIsOpen)
+            if (connection == null)
             {
-                ActiveConnection.Close();
+                if (ActiveConnectionIsOpen)
+                    ActiveConnection.Close();
                 return;
             }
 

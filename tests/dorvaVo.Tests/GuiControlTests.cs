@@ -211,6 +211,9 @@ namespace dorvaVo.Tests
                 Assert.Equal(new[] { 140, 100, 190, 130 }, new[] { placed.X1, placed.Y1, placed.X2, placed.Y2 });
                 Assert.NotEqual(Color.Red.ToArgb(), Ui.Draw(unfilled).GetPixel(30, 20).ToArgb());
                 Assert.Equal(Color.Blue.ToArgb(), Ui.Draw(backed).GetPixel(30, 20).ToArgb());
+                var tiny = new ShapeControl { Bounds = new Rectangle(140, 0, 8, 8), ForeColor = Color.Black, ShapeStyle = Enums.ShapeConstants.RoundedSquare };
+                frame.Parent.Controls.Add(tiny);
+                Assert.True(Ui.IsDark(Ui.Draw(tiny).GetPixel(4, 0)));
 
                 frame.Border = BorderStyle.None;
                 Ui.PixelCount(Ui.Draw(frame), c => c.ToArgb() != Color.White.ToArgb() && c.ToArgb() != frame.BackColor.ToArgb(), out count);
@@ -254,6 +257,20 @@ namespace dorvaVo.Tests
                 Assert.Equal("0.5", num.FormattedValue);
                 num.LeadZero = NumericUpDown.LeadZeroOptions.NoLeadingZero;
                 Assert.Equal(".5", num.FormattedValue);
+                var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                try
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                    num.DecimalPlaces = 2;
+                    num.DecimalPoint = ".";
+                    Assert.Equal(".5", num.FormattedValue);
+                }
+                finally
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                }
+                num.Value = 0;
+                Assert.Equal("0", num.FormattedValue);
 
                 ((Control)num).Text = "12a3";
                 Assert.False(num.IsValid);
@@ -267,6 +284,44 @@ namespace dorvaVo.Tests
                 Assert.Equal("7", num.Text);
                 num.Text = "77";
                 Assert.Equal(77, num.Value);
+            }
+        }
+
+        [Fact]
+        public void NumericUpDownLeavingAndEnteringTheBox()
+        {
+            var num = new NumericUpDown { Minimum = -100, Maximum = 100, InvalidOption = NumericUpDown.InvalidOptions.Hide, NegativeToggle = true };
+            var other = new Button();
+            using (Ui.Show(num, other))
+            {
+                var edit = num.Controls.OfType<TextBox>().Single();
+                Action<Control> focus = c => { c.Focus(); Application.DoEvents(); };
+                Action<string, EventArgs> raise = (name, args) => typeof(Control).GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(edit, new object[] { args });
+                Action<char> type = key => raise("OnKeyPress", new KeyPressEventArgs(key));
+
+                // Hide: the formatted number shows while away, the typed text comes back on entry
+                focus(edit);
+                num.Text = "12aaaa";
+                focus(other);
+                Assert.Equal("12", edit.Text);
+                num.Width += 10;
+                focus(edit);
+                Assert.Equal("12aaaa", edit.Text);
+                Assert.False(num.IsValid);
+
+                // a toggled sign survives leaving the box
+                num.Text = "5";
+                type('-');
+                focus(other);
+                Assert.Equal(-5, num.Value);
+
+                // a cleared box: minus, then leaving it, gives no value
+                focus(edit);
+                edit.Text = "";
+                type('-');
+                raise("OnLostFocus", EventArgs.Empty);
+                Assert.Equal("", edit.Text);
+                Assert.Equal(0, num.Value);
             }
         }
 

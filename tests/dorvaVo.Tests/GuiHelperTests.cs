@@ -48,6 +48,7 @@ namespace dorvaVo.Tests
             using (Ui.Show(pic))
             {
                 pic.SetAutoRedraw(true);
+                pic.RedrawFlush();
                 pic.Line(10, 10, 90, 10, Color.Red);
                 Assert.Equal(90f, pic.GetCurrentX());
                 Assert.Equal(10f, pic.GetCurrentY());
@@ -154,6 +155,13 @@ namespace dorvaVo.Tests
                 Application.DoEvents();
                 pic.Line(0, 70, 100, 70, Color.Lime);
                 Assert.Equal(ColorTranslator.ToOle(Color.Lime), ControlHelper.Point(pic, 50, 70));
+                using (var red = new Bitmap(40, 40))
+                {
+                    using (var g = Graphics.FromImage(red))
+                        g.Clear(Color.Red);
+                    ControlHelper.PrinterPaintPicture(pic, red, 0, 0);
+                }
+                Assert.Equal(ColorTranslator.ToOle(Color.Red), ControlHelper.Point(pic, 30, 30));
             }
         }
 
@@ -244,6 +252,14 @@ namespace dorvaVo.Tests
                 var boxes = new SortedList<int, TextBox> { { 0, text } };
                 boxes.LoadCtl(1);
                 Assert.Equal("abc", boxes[1].Text);
+                var pic = new PictureBox { Name = "_pic_0", Size = new Size(20, 20) };
+                panel.Controls.Add(pic);
+                pic.SetAutoRedraw(true);
+                var pics = new SortedList<int, PictureBox> { { 0, pic } };
+                pics.LoadCtl(1);
+                pics[1].Line(0, 5, 20, 5, Color.Red);
+                using (var img = (Bitmap)pics[1].GetPaintedImage())
+                    Assert.Equal(Color.Red.ToArgb(), img.GetPixel(10, 5).ToArgb());
 
                 ControlHelper.SetToolTipText(text, "help");
                 Assert.Equal("help", ControlHelper.GetToolTipText(text));

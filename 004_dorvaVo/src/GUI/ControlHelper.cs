@@ -118,10 +118,7 @@ namespace dorvaVo.GUI
                     // not onto the screen. The Paint handler copies the buffer to the screen.
                     if (control.HasRedraw())
                     {
-                        // With controlOnly a new bitmap is added even when one exists. Add then
-                        // throws on the duplicate key, so callers pass controlOnly only when there
-                        // is no buffer yet.
-                        if (!control.HasRedrawImage() | controlOnly)
+                        if (!control.HasRedrawImage())
                         {
                             _redrawImage.Add(control, new Bitmap(control.Width, control.Height));
                         }
@@ -1004,14 +1001,16 @@ namespace dorvaVo.GUI
 
         public static float TextWidth(Font font, string Str)
         {
-            System.Windows.Forms.TextBox tb = new System.Windows.Forms.TextBox();
-            return tb.TextWidth(font, Str);
+            using (System.Windows.Forms.TextBox tb = new System.Windows.Forms.TextBox())
+            using (Graphics g = tb.CreateGraphics())
+                return g.MeasureString(Str, font).Width;
         }
 
         public static float TextHeight(Font font, string Str)
         {
-            Control tb = new System.Windows.Forms.TextBox();
-            return TextHeight(tb, font, Str);
+            using (Control tb = new System.Windows.Forms.TextBox())
+            using (Graphics g = tb.CreateGraphics())
+                return g.MeasureString(Str, font).Height;
         }
 
         public static float TextHeight(Control control, Font font, string Str)
@@ -1643,12 +1642,12 @@ namespace dorvaVo.GUI
         {
             int wid = theForm.ClientSize.Width;
             int hgt = theForm.ClientSize.Height;
-            Bitmap formBit = new Bitmap(wid, hgt);
+            Bitmap formBit = new Bitmap(theForm.Width, theForm.Height);
 
-            // Only the client area is captured. The offsets are the border and title size, plus
-            // the menu height when there is a main menu, and they are used as the source origin
-            // when printing.
-            theForm.DrawToBitmap(formBit, theForm.ClientRectangle);
+            // The whole window is captured. The offsets are the border and title size, plus the
+            // menu height when there is a main menu, and they are used as the source origin of the
+            // client area when printing.
+            theForm.DrawToBitmap(formBit, new Rectangle(0, 0, theForm.Width, theForm.Height));
 
 
             // Find overall screen bounds.
@@ -1917,10 +1916,11 @@ namespace dorvaVo.GUI
 
             Graphics g = control.GetGraphics(false);
             g.DrawImage(picture, control.ClientRectangle, new Rectangle(0,0, picture.Width,picture.Height), GraphicsUnit.Pixel);
-            // The picture itself becomes the control's redraw buffer, replacing any earlier
-            // buffer, which is disposed. From here on it is repainted on every Paint event, and it
-            // is disposed when the buffer is cleared or replaced.
-            control.SetRedrawImage(picture);
+            // With AutoRedraw on, the picture itself becomes the control's redraw buffer,
+            // replacing any earlier buffer, which is disposed. From here on it is repainted on
+            // every Paint event, and it is disposed when the buffer is cleared or replaced.
+            if (control.HasRedraw())
+                control.SetRedrawImage(picture);
             CloseGraphics(g, control);
         }
 
@@ -1937,10 +1937,9 @@ namespace dorvaVo.GUI
             if (picture == null)
                 return;
 
-            // Width and height are taken in inches, pixels divided by the resolution in dots per
-            // inch. A 300 by 150 pixel picture at 96 DPI gives 3.125 by 1.5625.
-            float w = (float)picture.Width / (float)picture.HorizontalResolution;
-            float h = (float)picture.Height / (float)picture.VerticalResolution;
+            // Width and height are in pixels, as the clip and destination are.
+            float w = (float)picture.Width;
+            float h = (float)picture.Height;
 
             // NaN is the "not given" marker for the clip and destination sizes. A missing clip
             // size runs from the clip origin to the picture's far edge.
@@ -2412,7 +2411,7 @@ namespace dorvaVo.GUI
                 if (((original as PictureBox) as Control).HasRedrawImage())
                 {
 
-                    PictureBox forImage = (original as PictureBox);
+                    PictureBox forImage = (copy as PictureBox);
                     (forImage as Control).SetAutoRedraw(true);
                 }
             }

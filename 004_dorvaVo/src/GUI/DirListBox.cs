@@ -212,11 +212,12 @@ namespace dorvaVo.GUI {
                 }
 
                 // draw image
-                e.Graphics.DrawString(text, _list.Font, new SolidBrush(e.ForeColor), p.X + 17, p.Y);
+                using (Brush brush = new SolidBrush(e.ForeColor))
+                    e.Graphics.DrawString(text, _list.Font, brush, p.X + 17, p.Y);
                 e.Graphics.DrawImage(image, p);
 
                 // if selected
-                if (e.State == DrawItemState.Focus) {
+                if ((e.State & DrawItemState.Focus) == DrawItemState.Focus) {
                     // focus rectangle
                     e.DrawFocusRectangle();
                 }
@@ -323,9 +324,8 @@ namespace dorvaVo.GUI {
         /// </summary>
         /// <returns></returns>
         private string GetStartPath() {
-            // DesignMode is false in the constructor because the control is not yet sited, so the
-            // start path is then always the startup path.
-            if (DesignMode) {
+            // DesignMode is still false in the constructor, where the control is not yet sited.
+            if (LicenseManager.UsageMode == LicenseUsageMode.Designtime) {
                 return Environment.CurrentDirectory;
             } else {
                 return Application.StartupPath;

@@ -31,8 +31,7 @@ namespace dorvaVo.GUI {
         #region DriveListBox
 
         /// <summary>
-        /// Only the first letter of the start path is used, so a UNC startup path gives a drive
-        /// name that cannot be made from it.
+        /// The drive of the start path is selected; a UNC startup path selects none.
         /// </summary>
         public DriveListBox() : base() {
             // make sure drop list
@@ -48,7 +47,7 @@ namespace dorvaVo.GUI {
             _comb.DrawItem += _comb_DrawItem;
 
             // assume C:
-            string defaultName = new DriveInfo(GetStartPath().Substring(0, 1)).Name.ToLower();
+            string defaultName = Path.GetPathRoot(GetStartPath()).ToLower();
 
             // obtain the drives
             foreach (DriveInfo info in DriveInfo.GetDrives()) {
@@ -133,10 +132,11 @@ namespace dorvaVo.GUI {
             // draw text and image
             e.Graphics.DrawImage(image, e.Bounds.X + 2, e.Bounds.Y);
             // The text starts 20 pixels in so it clears the image drawn at 2 pixels.
-            e.Graphics.DrawString(item.Text, e.Font, new SolidBrush(e.ForeColor), e.Bounds.X + 20, e.Bounds.Y);
+            using (Brush brush = new SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(item.Text, e.Font, brush, e.Bounds.X + 20, e.Bounds.Y);
 
             // focus rectangle
-            if (e.State == DrawItemState.Focus) {
+            if ((e.State & DrawItemState.Focus) == DrawItemState.Focus) {
                 // draw border
                 e.DrawFocusRectangle();
             }
@@ -203,7 +203,7 @@ namespace dorvaVo.GUI {
                     // search for drive
                     foreach (Common.Link<DriveInfo> link in _comb.Items) {
                         // compare names
-                        if (link.Value.Name == name) {
+                        if (string.Equals(link.Value.Name, name, StringComparison.OrdinalIgnoreCase)) {
                             // make selected
                             _comb.SelectedItem = link;
 
@@ -237,7 +237,8 @@ namespace dorvaVo.GUI {
         /// </summary>
         /// <returns></returns>
         private string GetStartPath() {
-            if (DesignMode) {
+            // DesignMode is still false in the constructor, where the control is not yet sited.
+            if (LicenseManager.UsageMode == LicenseUsageMode.Designtime) {
                 return System.IO.Directory.GetCurrentDirectory();
             } else {
                 return Application.StartupPath;

@@ -187,7 +187,8 @@ namespace dorvaVo.GUI {
         /// </summary>
         /// <returns></returns>
         private string GetStartPath() {
-            if (DesignMode) {
+            // DesignMode is still false in the constructor, where the control is not yet sited.
+            if (LicenseManager.UsageMode == LicenseUsageMode.Designtime) {
                 return System.IO.Directory.GetCurrentDirectory();
             } else {
                 return Application.StartupPath;

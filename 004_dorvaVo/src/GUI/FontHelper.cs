@@ -36,9 +36,8 @@ namespace dorvaVo.GUI {
             if (CurrentFont == null) CurrentFont = defaultFont();
             // The clone is only read for its size and style; the returned font is always a new
             // object built from the name.
-            Font F = (Font)CurrentFont.Clone();
-
-            return new Font(Name, F.Size, F.Style);
+            using (Font F = (Font)CurrentFont.Clone())
+                return new Font(Name, F.Size, F.Style);
         }
 
         /// <summary>
@@ -59,9 +58,8 @@ namespace dorvaVo.GUI {
         public static Font SetSize(this Font CurrentFont, float Size) {
             if (CurrentFont == null) CurrentFont = defaultFont();
             if (Size <= 0.0f) Size = CurrentFont.Size;
-            Font F = (Font)CurrentFont.Clone();
-
-            return new Font(F.FontFamily, Size, F.Style);
+            using (Font F = (Font)CurrentFont.Clone())
+                return new Font(F.FontFamily, Size, F.Style);
         }
 
 

@@ -35,7 +35,7 @@ namespace dorvaVo.GUI
             get { return ForeColor; }
             // The pen and brush are rebuilt only when the colour actually changes, so drawing
             // always uses the current ForeColor.
-            set { if (this.ForeColor != value) { this.ForeColor = value; pen = new Pen(ForeColor); brush = new SolidBrush(ForeColor); Invalidate(); } }
+            set { if (this.ForeColor != value) { this.ForeColor = value; pen.Dispose(); brush.Dispose(); pen = new Pen(ForeColor); brush = new SolidBrush(ForeColor); Invalidate(); } }
         }
 
         public int X1

@@ -298,12 +298,13 @@ namespace dorvaVo.GUI
         /// </summary>
         private void MyLostFocus()
         {
-            if (InvalidOption == InvalidOptions.Hide)
-            {
-                _hiddenData = _edit.Text;
-            }
+            string rawText = _edit.Text;
             ParseEdit(true);
             ClearInvalid();
+            if (InvalidOption == InvalidOptions.Hide)
+            {
+                _hiddenData = rawText;
+            }
         }
 
         /// <summary>
@@ -364,15 +365,21 @@ namespace dorvaVo.GUI
 
         private void ClearInvalid()
         {
-            if (InvalidOption == InvalidOptions.Clear || InvalidOption == InvalidOptions.Hide)
+            if ((InvalidOption == InvalidOptions.Clear || InvalidOption == InvalidOptions.Hide) && _value != null)
             {
                 ReformatNumber();
             }
         }
 
+        /// <summary>
+        /// The formatted text has no bad parts, and counts as parsed, so its sign and separators
+        /// are not read again as typing.
+        /// </summary>
         private void ReformatNumber()
         {
             _edit.Text = GetNumberText(_value.Value);
+            _lastParse = _edit.Text;
+            badParts.Clear();
         }
 
         private void ParseEdit()
@@ -594,11 +601,12 @@ namespace dorvaVo.GUI
             { // Remove leading zero.
                 if (FixedPoint)
                 {
-                    resultVal = num.ToString("." + new string('0', formatDecimals));
+                    resultVal = num.ToString("." + new string('0', formatDecimals), CultureInfo.InvariantCulture);
                 }
                 else
                 {
-                    resultVal = num.ToString(".####################################");
+                    // Zero itself is shown as "0".
+                    resultVal = num.ToString(".####################################;;0", CultureInfo.InvariantCulture);
                 }
                 resultVal = resultVal.Replace(".", ci.NumberFormat.NumberDecimalSeparator);
             }
@@ -707,7 +715,7 @@ namespace dorvaVo.GUI
                 if (_value != null)
                 {
                     ParseEdit();
-                        _value = -_value.Value;
+                        _value = -_value;
                         UpdatedValue(true);
                         e.Handled = true;
                 }

@@ -33,6 +33,7 @@ namespace dorvaVo.GUI
                 if (!Bags.ContainsKey(control))
                 {
                     Bags.Add(control, this);
+                    control.Disposed += (s, e) => Bags.Remove(control);
                 }
             }
         }
@@ -187,14 +188,15 @@ namespace dorvaVo.GUI
         /// <summary>
         /// Built from the root parent down to the property name: "Value" on num1 in panel1 on
         /// MainForm gives "MainForm.panel1.num1.Value". Controls with the same name chain share one
-        /// key.
+        /// key, and a bag without a control keys by the name alone.
         /// </summary>
         private static string GetName(Control control, string name)
         {
             List<string> parts = new List<string>();
             parts.Add(name);
-            parts.Add(control.Name);
-            for (Control p = control.Parent; p != null; p = p.Parent)
+            if (control != null)
+                parts.Add(control.Name);
+            for (Control p = control?.Parent; p != null; p = p.Parent)
             {
                 parts.Add(p.Name);
             }

@@ -174,7 +174,7 @@ namespace dorvaVo.GUI
 
         /// <summary>
         /// Returns the largest square that fits, centred along the longer side. For example, 96x56
-        /// gives a 56x56 square at x = (96-56)/2 = 20.
+        /// at (2,2) gives a 56x56 square at x = 2 + (96-56)/2 = 22.
         /// </summary>
         private Rectangle GetZoomBounds(Rectangle rect)
         {
@@ -184,9 +184,9 @@ namespace dorvaVo.GUI
             }
             else if (rect.Width < rect.Height)
             {
-                return new Rectangle(rect.Left, (rect.Height - rect.Width) / 2, rect.Width, rect.Width);
+                return new Rectangle(rect.Left, rect.Top + (rect.Height - rect.Width) / 2, rect.Width, rect.Width);
             }
-            return new Rectangle((rect.Width - rect.Height) / 2, rect.Top, rect.Height, rect.Height);
+            return new Rectangle(rect.Left + (rect.Width - rect.Height) / 2, rect.Top, rect.Height, rect.Height);
         }
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -242,10 +242,12 @@ namespace dorvaVo.GUI
         {
             if (InsideColor != Color.Transparent)
             {
-                g.FillEllipse(new SolidBrush(InsideColor), bounds);
+                using (Brush brush = new SolidBrush(InsideColor))
+                    g.FillEllipse(brush, bounds);
             }
             // The outline is drawn after the fill so the border stays on top.
-            g.DrawEllipse(new Pen(ForeColor, BorderWidth), bounds);
+            using (Pen pen = new Pen(ForeColor, BorderWidth))
+                g.DrawEllipse(pen, bounds);
         }
 
         private void DrawRectangle(Graphics g, Rectangle bounds, bool rounded = false)
@@ -257,23 +259,29 @@ namespace dorvaVo.GUI
                 if (smallestSide > 0)
                 {
                     // The corner radius is a tenth of the shorter side, truncated. For example, a
-                    // side of 56 gives 5.6, so the radius is 5. Any side under 10 gives 0.
-                    r = (int)(smallestSide / 10.0);
+                    // side of 56 gives 5.6, so the radius is 5. Any side under 20 gives 1.
+                    r = Math.Max((int)(smallestSide / 10.0), 1);
                 }
-                GraphicsPath roundedRect = GetRoundedRectangle(bounds, r, r);
-                if (InsideColor != Color.Transparent)
+                using (GraphicsPath roundedRect = GetRoundedRectangle(bounds, r, r))
                 {
-                    g.FillPath(new SolidBrush(InsideColor), roundedRect);
+                    if (InsideColor != Color.Transparent)
+                    {
+                        using (Brush brush = new SolidBrush(InsideColor))
+                            g.FillPath(brush, roundedRect);
+                    }
+                    using (Pen pen = new Pen(ForeColor, BorderWidth))
+                        g.DrawPath(pen, roundedRect);
                 }
-                g.DrawPath(new Pen(ForeColor, BorderWidth), roundedRect);
             }
             else
             {
                 if (InsideColor != Color.Transparent)
                 {
-                    g.FillRectangle(new SolidBrush(InsideColor), bounds);
+                    using (Brush brush = new SolidBrush(InsideColor))
+                        g.FillRectangle(brush, bounds);
                 }
-                 g.DrawRectangle(new Pen(ForeColor, BorderWidth), bounds);
+                using (Pen pen = new Pen(ForeColor, BorderWidth))
+                    g.DrawRectangle(pen, bounds);
             }
         }
 

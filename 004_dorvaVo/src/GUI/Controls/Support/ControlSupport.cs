@@ -38,13 +38,15 @@ namespace dorvaVo.GUI.Controls.Support
       if (!_refreshToBackAttached.Contains(control))
       {
         // After every layout of the form the control is sent back behind its siblings again.
-        f.Layout += ((s, e) => 
+        LayoutEventHandler layout = ((s, e) => 
         {
             control.SendToBack();
         });
+        f.Layout += layout;
 
         control.Disposed += ((s, e) =>
         {
+          f.Layout -= layout;
           _refreshToBackAttached.Remove(control);
         });
         _refreshToBackAttached.Add(control);

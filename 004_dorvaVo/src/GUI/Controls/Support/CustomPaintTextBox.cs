@@ -65,7 +65,8 @@ namespace dorvaVo.GUI.Controls.Support
         this.bitmap = new Bitmap(this.parentTextBox.Width, this.parentTextBox.Height);
         this.bitmap.MakeTransparent();
         this.bufferGraphics = Graphics.FromImage(this.bitmap);
-        this.bufferGraphics.Clip = new Region(this.parentTextBox.ClientRectangle);
+        using (Region clip = new Region(this.parentTextBox.ClientRectangle))
+          this.bufferGraphics.Clip = clip;
         this.textBoxGraphics = Graphics.FromHwnd(this.parentTextBox.Handle);
         this.CustomPaint();
       }

@@ -112,8 +112,14 @@ namespace dorvaVo.GUI.Forms.Support
         if (!inCloseForm)
         {
           inCloseForm = true;
-          form.Close();
-          inCloseForm = false;
+          try
+          {
+            form.Close();
+          }
+          finally
+          {
+            inCloseForm = false;
+          }
         }
       }
     }

@@ -191,10 +191,9 @@ namespace dorvaVo.MSComDlg
         /// raises error cdlCancel (32755) only when CancelError is set; otherwise the caller gets
         /// false.
         /// </summary>
-        private bool HasSuccess(System.Windows.Forms.CommonDialog dialog)
+        private bool ShowDialogOk(System.Windows.Forms.CommonDialog dialog)
         {
-            var r = dialog.ShowDialog();
-            if (r == DialogResult.OK) { return true; }
+            if (dialog.ShowDialog() == DialogResult.OK) { return true; }
             else if(_cancelError)
             {
                 Microsoft.VisualBasic.Information.Err().Raise((int)ErrorConstants.cdlCancel, "CommonDialog", "Cancel was selected.");
@@ -207,18 +206,17 @@ namespace dorvaVo.MSComDlg
         /// </summary>
         public void ShowOpen()
         {
-            if (HasSuccess(openDiag))
+            if (ShowDialogOk(openDiag))
             {
                 _fileName = openDiag.FileName;
                 _fileNames = openDiag.FileNames;
                 _fileTitle = Path.GetFileName(_fileName);
                 _filterIndex = openDiag.FilterIndex;
             }
-            else { }
         }
         public void ShowSave()
         {
-            if (HasSuccess(saveDiag))
+            if (ShowDialogOk(saveDiag))
             {
                 _fileName = saveDiag.FileName;
                 _fileTitle = Path.GetFileName(_fileName);
@@ -228,7 +226,7 @@ namespace dorvaVo.MSComDlg
         }
         public void ShowColor()
         {
-            if (HasSuccess(colorDiag))
+            if (ShowDialogOk(colorDiag))
             {
                 _color = colorDiag.Color;
             }
@@ -236,11 +234,10 @@ namespace dorvaVo.MSComDlg
         }
         public void ShowFont()
         {
-            if (HasSuccess(fontDiag))
+            if (ShowDialogOk(fontDiag))
             {
                 _font = fontDiag.Font;
             }
-            else { }
         }
         /// <summary>
         /// Opens the help file, with the active form as parent, at the HelpKey keyword for
@@ -259,7 +256,7 @@ namespace dorvaVo.MSComDlg
         {
             // The orientation goes to the dialog in its document's page settings and is read back.
             printDiag.Document.DefaultPageSettings.Landscape = Orientation == PrinterOrientationConstants.cdlLandscape;
-            if (HasSuccess(printDiag))
+            if (ShowDialogOk(printDiag))
             {
                 // These settings are kept in a private field that no property here exposes.
                 _printerSettings = printDiag.PrinterSettings;

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
-using FUNCKIND = System.Runtime.InteropServices.ComTypes.FUNCKIND;
 namespace dorvaVo.TLI
 {
     public class TypeLibInfo
@@ -9,18 +8,18 @@ namespace dorvaVo.TLI
         /// <summary>
         /// Stays null when constructed with null, in which case Name and GUID fail when read.
         /// </summary>
-        private ITypeLib typLib = null;
+        private ITypeLib typeLib = null;
         
-        public TypeLibInfo(ITypeLib newTypeLibInfo)
+        public TypeLibInfo(ITypeLib typeLib)
         {
-            typLib = newTypeLibInfo;
+            this.typeLib = typeLib;
         }
 
         public string Name
         {
            get
            {
-              return Marshal.GetTypeLibName(typLib);
+              return Marshal.GetTypeLibName(typeLib);
            }
         }
         
@@ -30,8 +29,7 @@ namespace dorvaVo.TLI
            {
               // Guid.ToString() yields lower-case digits without braces, so both are added here,
               // e.g. "{00020430-0000-0000-C000-000000000046}".
-              string TypeLibGUID = "{" + Marshal.GetTypeLibGuid(typLib).ToString().ToUpper() + "}";
-              return TypeLibGUID;
+              return "{" + Marshal.GetTypeLibGuid(typeLib).ToString().ToUpper() + "}";
            }
         }
     }

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Forms;
 using System.Windows.Forms.Integration;
 using dorvaVo.GUI;
-using WForm = System.Windows.Forms.UserControl;
 
 namespace dorvaVo.WPF {
   /// <summary>
@@ -47,9 +46,5 @@ namespace dorvaVo.WPF {
       get { return ctl.Path; }
       set { ctl.Path = value; }
     }
-
-
-
-
   }
 }

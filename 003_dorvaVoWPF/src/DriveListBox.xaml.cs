@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Forms;
 using System.Windows.Forms.Integration;
 using dorvaVo.GUI;
-using WForm = System.Windows.Forms.UserControl;
 
 namespace dorvaVo.WPF {
   /// <summary>
@@ -53,9 +52,5 @@ namespace dorvaVo.WPF {
       get { return ctl.Drive; }
       set { ctl.Drive = value; }
     }
-
-
-
-
   }
 }

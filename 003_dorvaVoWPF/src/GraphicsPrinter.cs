@@ -38,8 +38,7 @@ namespace dorvaVo.WPF {
     }
     public int Page { get { return _page; } }
     private PrintDialog getDiag() {
-      PrintDialog diag = new PrintDialog();
-      return diag;
+      return new PrintDialog();
     }
     /// <summary>
     /// Moves everything drawn so far onto a new page panel sized to the printable area and resets
@@ -142,8 +141,7 @@ namespace dorvaVo.WPF {
       get { return VisualTreeHelper.GetContentBounds(visuals.First()).Size; }
       set {
         foreach (Visual v in visuals) {
-          if (v is GraphicsPanel) {
-            GraphicsPanel g = v as GraphicsPanel;
+          if (v is GraphicsPanel g) {
             g.Width = value.Width;
             g.Height = value.Height;
           }

@@ -62,8 +62,7 @@ namespace dorvaVo.WPF {
     }
 
     public object _Tab() {
-      int index = SelectedIndex;
-      return index;
+      return SelectedIndex;
     }
 
     public void Set_TabPagesCount(int NumberOfTabPages) {

@@ -62,10 +62,10 @@ namespace dorvaVo.Core
          if (Index is int) return (int)Index;
          else
          {
-            Int32Converter _TiConverter = new Int32Converter();
-            if (_TiConverter.CanConvertFrom(Index.GetType()))
+            Int32Converter converter = new Int32Converter();
+            if (converter.CanConvertFrom(Index.GetType()))
             {
-               return (int)_TiConverter.ConvertFrom(Index);
+               return (int)converter.ConvertFrom(Index);
             }
             else
             {
@@ -120,12 +120,12 @@ namespace dorvaVo.Core
       /// </summary>
       public List<T>.Enumerator GetEnumerator()
       {
-         List<T>.Enumerator tList = listData.GetEnumerator();
+         List<T>.Enumerator enumerator = listData.GetEnumerator();
 
          if (OneBased)
-            tList.MoveNext();
+            enumerator.MoveNext();
 
-         return tList;
+         return enumerator;
       }
         #endregion
         #endregion

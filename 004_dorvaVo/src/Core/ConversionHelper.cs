@@ -24,8 +24,7 @@ namespace dorvaVo.Core
     public static class ConversionHelper
     {
         /// <summary>
-        /// LCMapString flag values; StrConv and CheckValidCulture use the same numbers as literals,
-        /// so a change here must be made there too.
+        /// LCMapString flag values, as StrConv, CheckValidCulture and ProperCaseString pass them.
         /// </summary>
         internal const int LCMAP_TRADITIONAL_CHINESE = 67108864;
         internal const int LCMAP_SIMPLIFIED_CHINESE = 33554432;
@@ -68,19 +67,19 @@ namespace dorvaVo.Core
             XDocument doc = new XDocument();
             try
             {
-                XElement xElement = new XElement("Root");
+                XElement root = new XElement("Root");
                 // Empty elements are dropped, so a trailing or doubled element delimiter adds no
                 // child.
-                string[] array = data.Split(new string[] { elementDelimiter }, StringSplitOptions.RemoveEmptyEntries);
-                doc.Add(xElement);
-                foreach (string text in array)
+                string[] elements = data.Split(new string[] { elementDelimiter }, StringSplitOptions.RemoveEmptyEntries);
+                doc.Add(root);
+                foreach (string text in elements)
                 {
                     // StringSplitOptions.None keeps empty values, so "A=" gives <A></A>. Text
                     // after a second value delimiter is ignored.
-                    string[] array2 = text.Split(new string[] { valueDelimiter }, StringSplitOptions.None);
-                    XElement xElement2 = new XElement(array2[0]);
-                    xElement2.Value = array2[1];
-                    xElement.Add(xElement2);
+                    string[] parts = text.Split(new string[] { valueDelimiter }, StringSplitOptions.None);
+                    XElement element = new XElement(parts[0]);
+                    element.Value = parts[1];
+                    root.Add(element);
                 }
                 doc.Save(memoryStream);
                 // Save leaves the stream at its end, so it is rewound before reading; without this
@@ -112,15 +111,15 @@ namespace dorvaVo.Core
                     return "";
                 }
                 Type type = obj.GetType();
-                XElement xElement = new XElement(type.Name);
-                xDocument.Add(xElement);
+                XElement root = new XElement(type.Name);
+                xDocument.Add(root);
                 foreach (FieldInfo fieldInfo in from f in type.GetFields()
                                                 orderby f.Name
                                                 select f)
                 {
-                    XElement xElement2 = new XElement(fieldInfo.Name);
-                    xElement2.Value = ConversionHelper.ToStr(fieldInfo.GetValue(obj));
-                    xElement.Add(xElement2);
+                    XElement element = new XElement(fieldInfo.Name);
+                    element.Value = ConversionHelper.ToStr(fieldInfo.GetValue(obj));
+                    root.Add(element);
                 }
                 xDocument.Save(memoryStream);
                 memoryStream.Seek(0L, SeekOrigin.Begin);
@@ -143,24 +142,24 @@ namespace dorvaVo.Core
         /// </summary>
         public static T DBNullToValue<T>(object val)
         {
-            Type typeFromHandle = typeof(T);
+            Type type = typeof(T);
             if (val is DBNull)
             {
-                return typeFromHandle == typeof(string) ? (T)(object)"" : default(T);
+                return type == typeof(string) ? (T)(object)"" : default(T);
             }
-            if (typeFromHandle == typeof(int))
+            if (type == typeof(int))
             {
                 val = Convert.ToInt32(val);
             }
-            else if (typeFromHandle == typeof(double))
+            else if (type == typeof(double))
             {
                 val = Convert.ToDouble(val);
             }
-            else if (typeFromHandle == typeof(short))
+            else if (type == typeof(short))
             {
                 val = Convert.ToInt16(val);
             }
-            else if (typeFromHandle == typeof(float))
+            else if (type == typeof(float))
             {
                 val = Convert.ToSingle(val);
             }
@@ -198,9 +197,9 @@ namespace dorvaVo.Core
             {
                 return null;
             }
-            int num = oldArray.GetUpperBound(0) + 1;
-            int num2 = oldArray.GetUpperBound(1) + 1;
-            T[,] array = new T[num, num2];
+            int rows = oldArray.GetUpperBound(0) + 1;
+            int columns = oldArray.GetUpperBound(1) + 1;
+            T[,] array = new T[rows, columns];
             Array.Copy(oldArray, array, oldArray.Length);
             return array;
         }
@@ -320,7 +319,7 @@ namespace dorvaVo.Core
 
         public static DateTime ToDateTime(this int exp)
         {
-            return DateTime.FromOADate((double)exp);
+            return DateTime.FromOADate(exp);
         }
 
         public static DateTime ToDateTime(this object exp)
@@ -478,11 +477,11 @@ namespace dorvaVo.Core
         private static int CheckValidCulture(Enums.StringConversion Conversion, CultureInfo culture)
         {
             int lcid = culture.LCID;
-            int num = 0;
+            int mapFlags = 0;
             switch (Conversion & (Enums.StringConversion.SimplifiedChinese | Enums.StringConversion.TraditionalChinese))
             {
                 case Enums.StringConversion.None:
-                    return num;
+                    return mapFlags;
                 case Enums.StringConversion.SimplifiedChinese | Enums.StringConversion.TraditionalChinese:
                     throw new InvalidOperationException(string.Format("Cannot use conversion {0} with {1} - {2}", Conversion, culture.DisplayName, culture.LCID));
                 case Enums.StringConversion.SimplifiedChinese:
@@ -490,17 +489,17 @@ namespace dorvaVo.Core
                     {
                         throw new InvalidOperationException(string.Format("Cannot use conversion {0} with {1} - {2}", Conversion, culture.DisplayName, culture.LCID));
                     }
-                    num |= 33554432;
+                    mapFlags |= LCMAP_SIMPLIFIED_CHINESE;
                     break;
                 case Enums.StringConversion.TraditionalChinese:
                     if (!ConversionHelper.IsValidCodePage(936) || !ConversionHelper.IsValidCodePage(950))
                     {
                         throw new InvalidOperationException(string.Format("Cannot use conversion {0} with {1} - {2}", Conversion, culture.DisplayName, culture.LCID));
                     }
-                    num |= 67108864;
+                    mapFlags |= LCMAP_TRADITIONAL_CHINESE;
                     break;
             }
-            return num;
+            return mapFlags;
         }
 
         /// <summary>
@@ -509,38 +508,38 @@ namespace dorvaVo.Core
         /// </summary>
         internal static string LCMapString(CultureInfo loc, int dwMapFlags, string sSrc)
         {
-            int num;
-            int num2 = checked((sSrc != null) ? sSrc.Length : 0);
-            if (num2 == 0)
+            int length;
+            int sourceLength = checked((sSrc != null) ? sSrc.Length : 0);
+            if (sourceLength == 0)
             {
                 return "";
             }
             int lcid = loc.LCID;
             Encoding encoding = Encoding.GetEncoding(loc.TextInfo.ANSICodePage);
-            string text;
+            string mapped;
             if (encoding.IsSingleByte)
             {
                 // The destination is pre-sized to the source length because single-byte mappings
                 // do not change length.
-                text = new string(' ', num2);
-                num = ConversionHelper.LCMapString(lcid, dwMapFlags, ref sSrc, num2, ref text, num2);
+                mapped = new string(' ', sourceLength);
+                length = ConversionHelper.LCMapString(lcid, dwMapFlags, ref sSrc, sourceLength, ref mapped, sourceLength);
             }
             else
             {
                 byte[] bytes = encoding.GetBytes(sSrc);
                 // A null buffer with zero length makes Windows return the required byte count.
-                num = ConversionHelper.LCMapStringA(lcid, dwMapFlags, bytes, bytes.Length, null, 0);
-                // num is the size returned by the sizing call; the checked arithmetic makes a
+                length = ConversionHelper.LCMapStringA(lcid, dwMapFlags, bytes, bytes.Length, null, 0);
+                // length is the size returned by the sizing call; the checked arithmetic makes a
                 // failed (0) sizing call give an empty buffer.
-                byte[] array = new byte[checked(num - 1 + 1)];
-                num = ConversionHelper.LCMapStringA(lcid, dwMapFlags, bytes, bytes.Length, array, num);
-                text = encoding.GetString(array);
+                byte[] buffer = new byte[checked(length - 1 + 1)];
+                length = ConversionHelper.LCMapStringA(lcid, dwMapFlags, bytes, bytes.Length, buffer, length);
+                mapped = encoding.GetString(buffer);
             }
-            return text;
+            return mapped;
         }
 
         /// <summary>
-        /// Lowercases through LCMapString (flag 256) with any width, kana or script flags, then
+        /// Lowercases through LCMapString (LCMAP_LOWERCASE) with any width, kana or script flags, then
         /// title-cases with the culture's rules, so "HELLO WORLD" becomes "Hello World".
         /// </summary>
         private static string ProperCaseString(CultureInfo loc, int dwMapFlags, string sSrc)
@@ -549,7 +548,7 @@ namespace dorvaVo.Core
             {
                 return "";
             }
-            StringBuilder stringBuilder = new StringBuilder(ConversionHelper.LCMapString(loc, dwMapFlags | 256, sSrc));
+            StringBuilder stringBuilder = new StringBuilder(ConversionHelper.LCMapString(loc, dwMapFlags | LCMAP_LOWERCASE, sSrc));
             return loc.TextInfo.ToTitleCase(stringBuilder.ToString());
         }
 
@@ -564,10 +563,10 @@ namespace dorvaVo.Core
             // With nullIfInvalid false an unknown locale throws here instead of returning null.
             CultureInfo cultureInfo = ConversionHelper.GetCultureInfo(LocaleID, false);
             LocaleID = cultureInfo.LCID;
-            int num = ConversionHelper.CheckValidCulture(Conversion, cultureInfo);
+            int mapFlags = ConversionHelper.CheckValidCulture(Conversion, cultureInfo);
             // The low 16 bits are the language part of the LCID; 17, 18 and 4 are compared below
             // against these bits.
-            int num2 = LocaleID & 65535;
+            int language = LocaleID & 65535;
             try
             {
                 switch (Conversion & Enums.StringConversion.ProperCase)
@@ -585,29 +584,29 @@ namespace dorvaVo.Core
                         {
                             return cultureInfo.TextInfo.ToUpper(str);
                         }
-                        num |= 512;
+                        mapFlags |= LCMAP_UPPERCASE;
                         break;
                     case Enums.StringConversion.Lowercase:
                         if (Conversion == Enums.StringConversion.Lowercase)
                         {
                             return cultureInfo.TextInfo.ToLower(str);
                         }
-                        num |= 256;
+                        mapFlags |= LCMAP_LOWERCASE;
                         break;
                     case Enums.StringConversion.ProperCase:
                         // ProperCase drops the script flag gathered above, so the Chinese
                         // conversion is not applied with it; ProperCaseString adds the lowercase
                         // flag itself.
-                        num = 0;
+                        mapFlags = 0;
                         break;
                 }
                 // Kana conversions need language 17 and a culture that resolves for LocaleID.
-                if ((Conversion & (Enums.StringConversion.Katakana | Enums.StringConversion.Hiragana)) != Enums.StringConversion.None && (num2 != 17 || ConversionHelper.GetCultureInfo(LocaleID, true) == null))
+                if ((Conversion & (Enums.StringConversion.Katakana | Enums.StringConversion.Hiragana)) != Enums.StringConversion.None && (language != 17 || ConversionHelper.GetCultureInfo(LocaleID, true) == null))
                 {
                     throw new InvalidOperationException(string.Format("Japanese not supported with this conversion {0}", Conversion));
                 }
                 // Wide and Narrow are accepted only for languages 17, 18 and 4.
-                if ((Conversion & (Enums.StringConversion.Wide | Enums.StringConversion.Narrow)) != Enums.StringConversion.None && num2 != 17 && num2 != 18 && num2 != 4)
+                if ((Conversion & (Enums.StringConversion.Wide | Enums.StringConversion.Narrow)) != Enums.StringConversion.None && language != 17 && language != 18 && language != 4)
                 {
                     throw new InvalidOperationException(string.Format("Wide and Narrow not supported with this conversion {0} and  with {1} - {2}", Conversion, cultureInfo.DisplayName, cultureInfo.LCID));
                 }
@@ -615,10 +614,10 @@ namespace dorvaVo.Core
                 switch (stringConversion)
                 {
                     case Enums.StringConversion.Wide:
-                        num |= 8388608;
+                        mapFlags |= LCMAP_FULLWIDTH;
                         break;
                     case Enums.StringConversion.Narrow:
-                        num |= 4194304;
+                        mapFlags |= LCMAP_HALFWIDTH;
                         break;
                     case Enums.StringConversion.Wide | Enums.StringConversion.Narrow:
                         throw new InvalidOperationException(string.Format("Wide and Narrow together are not supported with this conversion {0} and  with {1} - {2}", Conversion, cultureInfo.DisplayName, cultureInfo.LCID));
@@ -632,11 +631,11 @@ namespace dorvaVo.Core
                     }
                     if (kanaConversion == Enums.StringConversion.Katakana)
                     {
-                        num |= 2097152;
+                        mapFlags |= LCMAP_KATAKANA;
                     }
                     if (kanaConversion == Enums.StringConversion.Hiragana)
                     {
-                        num |= 1048576;
+                        mapFlags |= LCMAP_HIRAGANA;
                     }
                 }
                 if ((Conversion & (Enums.StringConversion.Unicode | Enums.StringConversion.FromUnicode)) != Enums.StringConversion.None)
@@ -654,15 +653,15 @@ namespace dorvaVo.Core
                 }
                 if ((Conversion & Enums.StringConversion.ProperCase) == Enums.StringConversion.ProperCase)
                 {
-                    result = ConversionHelper.ProperCaseString(cultureInfo, num, str);
+                    result = ConversionHelper.ProperCaseString(cultureInfo, mapFlags, str);
                 }
-                else if (num == 0)
+                else if (mapFlags == 0)
                 {
                     result = str;
                 }
                 else
                 {
-                    result = ConversionHelper.LCMapString(cultureInfo, num, str);
+                    result = ConversionHelper.LCMapString(cultureInfo, mapFlags, str);
                 }
             }
             catch (Exception)
@@ -694,8 +693,7 @@ namespace dorvaVo.Core
         /// </summary>
         public static char ToChar(this object obj)
         {
-            int num = ConversionHelper.ToInt(obj);
-            return (char)num;
+            return (char)ConversionHelper.ToInt(obj);
         }
 
         /// <summary>
@@ -772,16 +770,16 @@ namespace dorvaVo.Core
             if (obj is DateTime)
             {
                 DateTime dateTime = obj.ToDateTime();
-                double num = dateTime.ToOADate();
+                double oaDate = dateTime.ToOADate();
                 // A date with no time part (a whole OA value) prints as a short date. A value
                 // below 1, meaning 30 Dec 1899 or earlier, prints as a time only.
-                bool flag = Math.Abs(num % 1.0) < double.Epsilon;
-                bool flag2 = num < 1.0;
-                if (flag2)
+                bool noTimePart = Math.Abs(oaDate % 1.0) < double.Epsilon;
+                bool timeOnly = oaDate < 1.0;
+                if (timeOnly)
                 {
                     return dateTime.ToString("h:mm:ss tt");
                 }
-                if (flag)
+                if (noTimePart)
                 {
                     return dateTime.ToShortDateString();
                 }
@@ -809,11 +807,11 @@ namespace dorvaVo.Core
             }
             if (obj is string)
             {
-                double num = 0.0;
-                // An unparsable string leaves num at 0; Convert.ToInt32 then rounds half to even,
+                double number = 0.0;
+                // An unparsable string leaves number at 0; Convert.ToInt32 then rounds half to even,
                 // so "2.5" gives 2 and "3.5" gives 4.
-                double.TryParse((string)obj, out num);
-                obj = num;
+                double.TryParse((string)obj, out number);
+                obj = number;
             }
             else
             {
@@ -974,7 +972,7 @@ namespace dorvaVo.Core
             obj = obj.ProperObject();
             if (obj is DateTime && obj != null)
             {
-                return (double)((DateTime)obj).ToOADate();
+                return ((DateTime)obj).ToOADate();
             }
             if (obj == null || Convert.IsDBNull(obj) || !InformationHelper.IsNumeric(obj))
             {
@@ -1040,8 +1038,7 @@ namespace dorvaVo.Core
             {
                 Type type = obj.GetType();
                 MethodInfo method = type.GetMethod("ToArgb");
-                object value = method.Invoke(obj, new object[0]);
-                return Convert.ToSingle(value);
+                return Convert.ToSingle(method.Invoke(obj, new object[0]));
             }
             if (obj is DateTime && obj != null)
             {
@@ -1101,8 +1098,7 @@ namespace dorvaVo.Core
                     {
                         try
                         {
-                            object value = property.GetValue(obj, new object[0]);
-                            return value;
+                            return property.GetValue(obj, new object[0]);
                         }
                         catch (Exception)
                         {
@@ -1129,13 +1125,13 @@ namespace dorvaVo.Core
             {
                 return ConversionHelper._isAssignable[key];
             }
-            bool flag = false;
-            for (Type type2 = type; type2 != null && !flag; type2 = type2.BaseType)
+            bool found = false;
+            for (Type current = type; current != null && !found; current = current.BaseType)
             {
-                flag = type2.FullName == typeName;
+                found = current.FullName == typeName;
             }
-            ConversionHelper._isAssignable[key] = flag;
-            return flag;
+            ConversionHelper._isAssignable[key] = found;
+            return found;
         }
 
         /// <summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using Enums = dorvaVo.Core.Enums;
-using SecurityCritical = System.Security.SecuritySafeCriticalAttribute;
+using SecuritySafeCritical = System.Security.SecuritySafeCriticalAttribute;
 using EnvironmentPermission = System.Security.Permissions.EnvironmentPermission;
 using EnvironmentPermissionAccess = System.Security.Permissions.EnvironmentPermissionAccess;
 using ProcessStartInfo = System.Diagnostics.ProcessStartInfo;
@@ -20,11 +20,11 @@ namespace dorvaVo.Core
 			// Splits at the first space outside double quotes, and the quotes stay in the file
 			// name. For example, "\"my app.exe\" -x" gives "\"my app.exe\"" and "-x". With no such
 			// space, the whole trimmed text is the file name and args is "".
-			string a = command.Trim();
+			string trimmed = command.Trim();
 			int state = 0, index = -1;
-			for (int n = 0; n < a.Length; n++)
+			for (int n = 0; n < trimmed.Length; n++)
 			{
-				string ch = a.Substring(n, 1);
+				string ch = trimmed.Substring(n, 1);
 				switch (state)
 				{
 					case 0:
@@ -44,11 +44,11 @@ namespace dorvaVo.Core
 			filename = "";
 			args = "";
 			if (index == -1)
-				filename = a;
+				filename = trimmed;
 			else
 			{
-				filename = a.Substring(0, index);
-				args = StringHelper.Substr(a, (index + 1)).Trim();
+				filename = trimmed.Substring(0, index);
+				args = StringHelper.Substr(trimmed, (index + 1)).Trim();
 			}
 			return new[] { filename, args };
 		}
@@ -138,7 +138,7 @@ namespace dorvaVo.Core
 				process.Dispose();
 		}
 
-		[SecurityCritical()]
+		[SecuritySafeCritical()]
 		public static string Command()
 		{
 			// Computed once, then reused. An empty result is cached too.

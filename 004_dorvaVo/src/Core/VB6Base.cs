@@ -155,10 +155,7 @@ namespace dorvaVo.Core
         public static void Initialize(int Number, string Message, object Source, object HelpFile, object HelpContext, Exception Inner, [CallerLineNumber] int lineNumber = 0)
         {
             inner = Inner;
-            // The line number passed here is replaced by the next statement, so Line must be
-            // assigned afterwards.
-            Initialize(Number, Message, Source, HelpFile, HelpContext, 78);
-            Line = lineNumber;
+            Initialize(Number, Message, Source, HelpFile, HelpContext, lineNumber);
         }
 
 
@@ -193,8 +190,7 @@ namespace dorvaVo.Core
         /// </summary>
         public static void Throw(int Number, object Source, object Description)
         {
-            Exception newEx = new Exception(string.Format("Exception - {0}, {1} {2}", Number, Source ?? "", Description ?? ""));
-            throw newEx;
+            throw new Exception(string.Format("Exception - {0}, {1} {2}", Number, Source ?? "", Description ?? ""));
         }
 
         public static void ClearErrorObject()

@@ -37,8 +37,7 @@ namespace dorvaVo.Core.Dynamic
 
         public static object Get(object dynobj, Func<dynamic, object> dyn)
         {
-            object result = dyn(dynobj);
-            return result;
+            return dyn(dynobj);
         }
         /// <summary>
         /// Also wraps null, which gives a Dyn whose inner object is null.
@@ -141,8 +140,7 @@ namespace dorvaVo.Core.Dynamic
             // The cast in GetTypeArguments needs a C# binder. Binders from other languages throw
             // InvalidCastException here.
             var typeArgs = GetTypeArguments(binder).ToArray();
-            var success = TryRunMethod(binder.Name, args, out result, typeArgs);
-            return success;
+            return TryRunMethod(binder.Name, args, out result, typeArgs);
         }
 
         private object Inject(object obj)
@@ -171,14 +169,13 @@ namespace dorvaVo.Core.Dynamic
         /// </summary>
         private static IEnumerable<MethodInfo> GetExtensionMethods(Assembly assembly, params Type[] extendedTypes)
         {
-            var query = from type in assembly.GetTypes()
-                        where type.IsSealed && !type.IsGenericType && !type.IsNested
-                        from method in type.GetMethods(BindingFlags.Static
-                            | BindingFlags.Public | BindingFlags.NonPublic)
-                        where method.IsDefined(typeof(ExtensionAttribute), false)
-                        where extendedTypes.Contains(method.GetParameters()[0].ParameterType)
-                        select method;
-            return query;
+            return from type in assembly.GetTypes()
+                   where type.IsSealed && !type.IsGenericType && !type.IsNested
+                   from method in type.GetMethods(BindingFlags.Static
+                       | BindingFlags.Public | BindingFlags.NonPublic)
+                   where method.IsDefined(typeof(ExtensionAttribute), false)
+                   where extendedTypes.Contains(method.GetParameters()[0].ParameterType)
+                   select method;
         }
         static Dyn()
         {
@@ -230,8 +227,7 @@ namespace dorvaVo.Core.Dynamic
             if (methods.Count == 1)
             {
                 MethodInfo m = methods.First();
-                bool result2 = RunMethod(m, types, args, _obj, out result);
-                return result2;
+                return RunMethod(m, types, args, _obj, out result);
             }
 
             // One more parameter, for the receiver passed as the first argument.
@@ -247,8 +243,7 @@ namespace dorvaVo.Core.Dynamic
                 margs.AddRange(args);
                 var vargs = margs.ToArray();
                 var method1 = methods.First();
-                bool result2 = RunMethod(method1, types, vargs, null, out result);
-                return result2;
+                return RunMethod(method1, types, vargs, null, out result);
 
             }
             return false;
@@ -312,21 +307,18 @@ namespace dorvaVo.Core.Dynamic
             try
             {
 
-                if (mem is PropertyInfo)
+                if (mem is PropertyInfo pin)
                 {
-                    PropertyInfo pin = (mem as PropertyInfo);
                     result = pin.GetValue(_obj, null);
                     found = true;
                 }
-                else if (mem is MethodInfo)
+                else if (mem is MethodInfo min)
                 {
-                    MethodInfo min = (mem as MethodInfo);
                     result = min.Invoke(_obj, null);
                     found = true;
                 }
-                else if (mem is FieldInfo)
+                else if (mem is FieldInfo fin)
                 {
-                    FieldInfo fin = (mem as FieldInfo);
                     result = fin.GetValue(_obj);
                     found = true;
                 }

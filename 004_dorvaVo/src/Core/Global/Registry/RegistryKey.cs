@@ -19,10 +19,10 @@ namespace dorvaVo.Core.Global.Registry
 
         public string KeyName
         {
-            get { return skey; }
+            get { return keyName; }
         }
 
-        private string skey = "";
+        private string keyName = "";
 
         /// <summary>
         /// A key built from a name alone has a null Key, so the default service delegates, which
@@ -30,7 +30,7 @@ namespace dorvaVo.Core.Global.Registry
         /// </summary>
         internal RegistryKey(RegistryService service, string key)
         {
-            skey = key;
+            keyName = key;
             this.RegistryService = service;
         }
 
@@ -44,12 +44,9 @@ namespace dorvaVo.Core.Global.Registry
         {
             get
             {
-                // Falls back to the stored name when no Win32 key is wrapped. skey stays "" for
+                // Falls back to the stored name when no Win32 key is wrapped. keyName stays "" for
                 // keys built from a Win32 key.
-                string name = skey;
-                if (Key != null)
-                    name = Key.Name;
-                return name;
+                return Key != null ? Key.Name : keyName;
             }
         }
 

@@ -20,24 +20,24 @@ namespace dorvaVo.DataLib {
 
 		public static void Open(this SqlConnection conn, string ConnectionString, string Username, string Password) {
 			// Username and password replace any credentials already in the connection string.
-			var sqlConStrBuild = new SqlConnectionStringBuilder(ConnectionString) {
+			var builder = new SqlConnectionStringBuilder(ConnectionString) {
 				UserID = Username,
 				Password = Password
 			};
 			// An already open connection is left open as it is; the credentials are not applied to it.
 			if(conn.State != ConnectionState.Open) {
-				conn.ConnectionString = sqlConStrBuild.ToString();
+				conn.ConnectionString = builder.ToString();
 				conn.Open();
 			}
 		}
 
-		public static void Open(this OdbcConnection conn, string dns, string Username, string Password) {
-			var sqlConStrBuild = new OdbcConnectionStringBuilder();
-			sqlConStrBuild.Dsn = dns;
-			sqlConStrBuild.Add("UID", Username);
-			sqlConStrBuild.Add("PWD", Password);
+		public static void Open(this OdbcConnection conn, string dsn, string Username, string Password) {
+			var builder = new OdbcConnectionStringBuilder();
+			builder.Dsn = dsn;
+			builder.Add("UID", Username);
+			builder.Add("PWD", Password);
 			if(conn.State != ConnectionState.Open) {
-				conn.ConnectionString = sqlConStrBuild.ToString();
+				conn.ConnectionString = builder.ToString();
 				conn.Open();
 			}
 		}

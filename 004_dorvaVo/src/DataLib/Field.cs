@@ -27,8 +27,8 @@ namespace dorvaVo.DataLib {
 		public int ActualSize {
 			// Length of a string value, 0 for a null string, and -1 for any non-string column.
 			get {
-				var retVal = Recordset.GetFieldType(Ordinal);
-				if(retVal == typeof(string)) {
+				var fieldType = Recordset.GetFieldType(Ordinal);
+				if(fieldType == typeof(string)) {
 					var val = Recordset.GetValue(Ordinal) as string;
 					return val == null ? 0 : val.Length;
 				}
@@ -120,7 +120,6 @@ namespace dorvaVo.DataLib {
 				Debug.WriteLine(e.Message);
 			}
 
-			if(retVal.GetType() == toType) return retVal;
 			return retVal;
 		}
 

@@ -16,15 +16,15 @@ namespace dorvaVo.DataLib {
 		
 		public override bool IsValid {
 			get {
-				bool b1 = ColumnList.Any();
-				bool b2 = ValueList.Any();
+				bool hasColumns = ColumnList.Any();
+				bool hasValues = ValueList.Any();
 				// Any null value for a column that forbids nulls makes the whole insert invalid.
-				bool b3 = ParameterInfos.All(p => p.AllowDbNull || !Convert.IsDBNull(p.Value));
-				bool isValid = b1 && b2 && b3;
+				bool nullsAllowed = ParameterInfos.All(p => p.AllowDbNull || !Convert.IsDBNull(p.Value));
+				bool isValid = hasColumns && hasValues && nullsAllowed;
 				if(!isValid) {
-					if(!b1) Debug.WriteLine("Insert Invalid: does not have column list");
-					if(!b2) Debug.WriteLine("Insert Invalid: does not have values");
-					if(!b3) {
+					if(!hasColumns) Debug.WriteLine("Insert Invalid: does not have column list");
+					if(!hasValues) Debug.WriteLine("Insert Invalid: does not have values");
+					if(!nullsAllowed) {
 						// ColumnList and ParameterInfos are matched by index, so both must be
 						// filled in step.
 						var ps = string.Join(",", ParameterInfos.Where(p => !p.AllowDbNull && Convert.IsDBNull(p.Value)).Select(p => ColumnList[ParameterInfos.IndexOf(p)] + " - " + p.ToString()).ToList());

@@ -28,8 +28,7 @@ namespace dorvaVo.DataLib {
 		/// A string that represents the current object.
 		/// </returns>
 		public override string ToString() {
-			var s = "";
-			s = ParameterName;
+			var s = ParameterName;
 			s += AllowDbNull ? " - nullable" : "";
 			var v = "";
 			// DBNull and null are shown differently so missing values can be told apart in logs.

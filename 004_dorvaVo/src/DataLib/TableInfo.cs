@@ -112,10 +112,10 @@ namespace dorvaVo.DataLib
 		/// Returns "[value]" followed by the separator, or an empty string when the schema value is
 		/// blank. This lets absent parts vanish from the qualified name.
 		/// </summary>
-		private static string GetSchemaValue(DataRow schemaRow, string columnName, string seperator)
+		private static string GetSchemaValue(DataRow schemaRow, string columnName, string separator)
 		{
 			if (!string.IsNullOrWhiteSpace(schemaRow[columnName].ToString()))
-				return $"[{schemaRow[columnName]}]{seperator}";
+				return $"[{schemaRow[columnName]}]{separator}";
 
 			return string.Empty;
 		}

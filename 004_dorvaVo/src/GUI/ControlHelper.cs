@@ -35,9 +35,8 @@ namespace dorvaVo.GUI
         public static Enums.CloseReason GetReason(this FormClosingEventArgs args, object sender)
         {
 
-            if (sender is GUI.Forms.Form)
+            if (sender is GUI.Forms.Form mySender)
             {
-                dorvaVo.GUI.Forms.Form mySender = sender as dorvaVo.GUI.Forms.Form;
                 if (mySender.UserClosing)
                     return Enums.CloseReason.UserClickedX;
             }
@@ -235,9 +234,8 @@ namespace dorvaVo.GUI
         /// <param name="page"></param>
         public static void SelectTab(this TabPage page)
         {
-            if(page.Parent is TabControl)
+            if(page.Parent is TabControl tb)
             {
-                TabControl tb = page.Parent as TabControl;
                 tb.SelectedIndex = tb.TabPages.IndexOf(page);
                 var theMethod = tb.GetType().GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                 theMethod.Invoke(tb, new object[] { new EventArgs() });
@@ -287,9 +285,7 @@ namespace dorvaVo.GUI
             }
 
             // normalize sort order of controls, should probably have been done by vb6 though..
-            var orderedControls = controls.OrderBy(c => c.Name).ToList();
-
-            return orderedControls;
+            return controls.OrderBy(c => c.Name).ToList();
         }
 
         public static object GetEventInfo(object sender)
@@ -330,18 +326,18 @@ namespace dorvaVo.GUI
             var frm = ctl.FindForm();
             if (frm==null) return;
             bool found = false;
-            ToolTip strToolTip = null;
+            ToolTip toolTip = null;
             // A designer components field that is still null holds nothing, so it is passed over.
             var container = frm.GetContainer().FirstOrDefault(c => c != null);
 
             if (container !=null)
             foreach (IComponent component in container.Components)
             {
-                if (!(component is ToolTip ttt))
+                if (!(component is ToolTip existing))
                 {
                     continue;
                 }
-                strToolTip = ttt;
+                toolTip = existing;
                 found = true;
 
                 if (found)
@@ -349,7 +345,7 @@ namespace dorvaVo.GUI
                     break;
                 }
             }
-            if (!found && strToolTip==null  )
+            if (!found && toolTip==null  )
             {
                 // A form with no container at all is given a site, so there is a container to hold
                 // the new ToolTip.
@@ -362,16 +358,16 @@ namespace dorvaVo.GUI
                     }
                 }
 
-                strToolTip = localToolTips.GetOrAdd(frm, x =>
+                toolTip = localToolTips.GetOrAdd(frm, x =>
                 {
                     x.Disposed += (s, e) => { ToolTip _; localToolTips.TryRemove((Form)s, out _); };
                     return new ToolTip { Active = true };
                 });
-                container.Add(strToolTip);
+                container.Add(toolTip);
 
             }
             // This sets the help text for the button
-            strToolTip.SetToolTip(ctl, v);
+            toolTip.SetToolTip(ctl, v);
 
 
         }
@@ -466,24 +462,20 @@ namespace dorvaVo.GUI
         /// </summary>
         public static void SetItemData(this System.Windows.Forms.ComboBox combo, int index, object val)
         {
-            dorvaVo.GUI.Controls.Support.ItemData itemData = null;
             if (!(combo.Items[index] is dorvaVo.GUI.Controls.Support.ItemData))
             {
                 combo.Items[index] = new GUI.Controls.Support.ItemData(Core.ConversionHelper.ToStr(combo.Items[index]),index);
             }
-            if (combo.Items[index] is dorvaVo.GUI.Controls.Support.ItemData)
+            if (combo.Items[index] is dorvaVo.GUI.Controls.Support.ItemData itemData)
             {
-                itemData = (combo.Items[index] as dorvaVo.GUI.Controls.Support.ItemData);
                 itemData.Data = Core.ConversionHelper.ToInt(val);
             }
         }
         /* Combobox itemdata extension */
         public static int GetItemData(this System.Windows.Forms.ComboBox combo, int index)
         {
-            if (combo.Items[index] is dorvaVo.GUI.Controls.Support.ItemData)
+            if (combo.Items[index] is dorvaVo.GUI.Controls.Support.ItemData itemData)
             {
-                dorvaVo.GUI.Controls.Support.ItemData itemData = null;
-                itemData = (combo.Items[index] as dorvaVo.GUI.Controls.Support.ItemData);
                 return itemData.Data;
             }
 
@@ -492,26 +484,19 @@ namespace dorvaVo.GUI
         /* List Box Item Data */
         public static void SetItemData(this System.Windows.Forms.ListBox listbox, int index, object val)
         {
-            dorvaVo.GUI.Controls.Support.ItemData itemData = null;
             if (!(listbox.Items[index] is dorvaVo.GUI.Controls.Support.ItemData))
             {
                 listbox.Items[index] = new GUI.Controls.Support.ItemData(Core.ConversionHelper.ToStr(listbox.Items[index]), index);
             }
-            if (listbox.Items[index] is dorvaVo.GUI.Controls.Support.ItemData)
+            if (listbox.Items[index] is dorvaVo.GUI.Controls.Support.ItemData itemData)
             {
-                itemData = (listbox.Items[index] as dorvaVo.GUI.Controls.Support.ItemData);
-
-
                 itemData.Data = Core.ConversionHelper.ToInt(val);
             }
         }
         public static int GetItemData(this System.Windows.Forms.ListBox listbox, int index)
         {
-            if (listbox.Items[index] is dorvaVo.GUI.Controls.Support.ItemData)
+            if (listbox.Items[index] is dorvaVo.GUI.Controls.Support.ItemData itemData)
             {
-                dorvaVo.GUI.Controls.Support.ItemData itemData = null;
-                itemData = (listbox.Items[index] as dorvaVo.GUI.Controls.Support.ItemData);
-
                 return itemData.Data;
             }
 
@@ -545,19 +530,17 @@ namespace dorvaVo.GUI
             while (parentControl != null && !(parentControl is Form))
                 parentControl = parentControl.Parent;
 
-            if (parentControl is Form)
+            if (parentControl is Form frm)
             {
-                Form frm = parentControl as Form;
                 frm.AcceptButton = Btn;
             }
         }
 
         public static void SetDefaultButton(this object control)
         {
-            if (control is System.Windows.Forms.Button)
+            if (control is System.Windows.Forms.Button button)
             {
-                System.Windows.Forms.Button myCTrl = (System.Windows.Forms.Button)control;
-                myCTrl.SetDefaultButton();
+                button.SetDefaultButton();
             }
         }
 
@@ -572,9 +555,9 @@ namespace dorvaVo.GUI
 
             foreach (var t in obj)
             {
-                if (t is DefaultPropertyAttribute)
+                if (t is DefaultPropertyAttribute defaultProperty)
                 {
-                    var prop = ((DefaultPropertyAttribute)t).Name;
+                    var prop = defaultProperty.Name;
 
                     if (prop.Trim() != null)
                     {
@@ -721,7 +704,7 @@ namespace dorvaVo.GUI
 
         public static void SetAutoRedraw(this Component control, bool enabled)
         {
-            SetAutoRedraw((Control)(object)control, enabled);
+            SetAutoRedraw((Control)control, enabled);
         }
 
         /// <summary>
@@ -825,34 +808,34 @@ namespace dorvaVo.GUI
 
 
 
-        static float FromScaleMode(this Control control, float num)
+        static float FromScaleMode(this Control control, float value)
         {
 
             Enums.ScaleModeConstants source = control.GetScaleMode();
-            return ToPixels(source, num);
+            return ToPixels(source, value);
         }
-        static double FromScaleMode(this Control control, double num)
+        static double FromScaleMode(this Control control, double value)
         {
             Enums.ScaleModeConstants source = control.GetScaleMode();
-            return ToPixels(source, (float)num);
+            return ToPixels(source, (float)value);
         }
-        static int FromScaleMode(this Control control, int num)
+        static int FromScaleMode(this Control control, int value)
         {
             Enums.ScaleModeConstants source = control.GetScaleMode();
-            return (int)ToPixels(source, num);
+            return (int)ToPixels(source, value);
         }
-        static float FromTwips(float num)
+        static float FromTwips(float value)
         {
-            return ToPixels(Enums.ScaleModeConstants.vbTwips, num);
+            return ToPixels(Enums.ScaleModeConstants.vbTwips, value);
         }
-        static double FromTwips(double num)
+        static double FromTwips(double value)
         {
 
-            return ToPixels(Enums.ScaleModeConstants.vbTwips, (float)num);
+            return ToPixels(Enums.ScaleModeConstants.vbTwips, (float)value);
         }
-        static int FromTwips(int num)
+        static int FromTwips(int value)
         {
-            return (int)ToPixels(Enums.ScaleModeConstants.vbTwips, num);
+            return (int)ToPixels(Enums.ScaleModeConstants.vbTwips, value);
         }
 
         #region --- Fill Style ---
@@ -1403,7 +1386,7 @@ namespace dorvaVo.GUI
         {
             switch (type)
             {
-                case Enums.ScaleModeConstants.vbTwips: return value / (float)15;
+                case Enums.ScaleModeConstants.vbTwips: return value / 15f;
                 case Enums.ScaleModeConstants.vbPixels: return value;
             }
             Core.Utils.NotImplemented(Enum.GetName(typeof(Enums.ScaleModeConstants), type) + " is not implemented");
@@ -1423,7 +1406,7 @@ namespace dorvaVo.GUI
         {
             switch (type)
             {
-                case Enums.ScaleModeConstants.vbTwips: return value * (float)15;
+                case Enums.ScaleModeConstants.vbTwips: return value * 15f;
                 case Enums.ScaleModeConstants.vbPixels: return value;
             }
             Core.Utils.NotImplemented(Enum.GetName(typeof(Enums.ScaleModeConstants), type) + " is not implemented");
@@ -1550,9 +1533,7 @@ namespace dorvaVo.GUI
         {
             if (ctl == null)
                 return 0;
-            // Both factors are long and height is float, so the product is float. The cast only
-            // changes the declared type.
-            return (float)((height * fromScale) / toScale);
+            return (height * fromScale) / toScale;
         }
 
         /// <summary>
@@ -1618,10 +1599,9 @@ namespace dorvaVo.GUI
             // On a form that has a main menu and no custom scale, Y is moved down by the menu
             // height, so 0 means just below the menu. With a scale set, the value is stored as
             // given.
-            if (canvas is Form && !canvas.HasScale() && (canvas as Form).MainMenuStrip !=null)
+            if (canvas is Form form && !canvas.HasScale() && form.MainMenuStrip !=null)
             {
-                MenuStrip mnu = (canvas as Form).MainMenuStrip;
-                value += mnu.Height;
+                value += form.MainMenuStrip.Height;
             }
             if (!_currentCoords.ContainsKey(canvas))
             {
@@ -1752,8 +1732,7 @@ namespace dorvaVo.GUI
 
         private static System.Drawing.Color ColorFromRGB(int p)
         {
-            Color color = Color.FromArgb(255, Color.FromArgb(p));
-            return color;
+            return Color.FromArgb(255, Color.FromArgb(p));
         }
 
         /// <summary>
@@ -1841,7 +1820,7 @@ namespace dorvaVo.GUI
             control.Image = (System.Drawing.Image)Picture.Clone();
             if (_scale != null && _scale.ContainsKey(control))
             {
-                PointF[] arrPoints = new PointF[] { new PointF((float)X1, (float)Y1) };
+                PointF[] arrPoints = new PointF[] { new PointF(X1, Y1) };
                 _scale[control].TransformPoints(arrPoints);
                 X1 = arrPoints[0].X;
                 Y1 = arrPoints[0].Y;
@@ -1938,8 +1917,8 @@ namespace dorvaVo.GUI
                 return;
 
             // Width and height are in pixels, as the clip and destination are.
-            float w = (float)picture.Width;
-            float h = (float)picture.Height;
+            float w = picture.Width;
+            float h = picture.Height;
 
             // NaN is the "not given" marker for the clip and destination sizes. A missing clip
             // size runs from the clip origin to the picture's far edge.
@@ -2058,10 +2037,10 @@ namespace dorvaVo.GUI
         {
             var frm = ctl.FindForm();
             if (frm == null) return "";
-            ToolTip strToolTip = frm.GetContainer().FirstOrDefault(c => c != null)?.Components.OfType<ToolTip>().FirstOrDefault();
-            if (strToolTip != null || localToolTips.TryGetValue(frm, out strToolTip))
+            ToolTip toolTip = frm.GetContainer().FirstOrDefault(c => c != null)?.Components.OfType<ToolTip>().FirstOrDefault();
+            if (toolTip != null || localToolTips.TryGetValue(frm, out toolTip))
             {
-               return strToolTip.GetToolTip(ctl);
+               return toolTip.GetToolTip(ctl);
             }
 
             return string.Empty;
@@ -2247,9 +2226,8 @@ namespace dorvaVo.GUI
 
         static void frm_Shown(object sender, EventArgs e)
         {
-            if (sender is System.Windows.Forms.Form)
+            if (sender is System.Windows.Forms.Form form)
             {
-                var form = sender as System.Windows.Forms.Form;
                 // The Contains check keeps a form that is shown more than once from being listed
                 // twice.
                 if (!_openForms.Contains(form))
@@ -2262,9 +2240,8 @@ namespace dorvaVo.GUI
 
         static void frm_FormClosed(object sender, FormClosedEventArgs e)
         {
-            if (sender is System.Windows.Forms.Form)
+            if (sender is System.Windows.Forms.Form form)
             {
-                var form = sender as System.Windows.Forms.Form;
                 _openForms.Remove(form);
             }
         }
@@ -2334,9 +2311,7 @@ namespace dorvaVo.GUI
         public static System.Windows.Forms.Form AddForm(string formName)
         {
             Assembly myAssembly = Assembly.GetCallingAssembly();
-            Object myObject;
-            myObject = myAssembly.CreateInstance(formName);
-            return (System.Windows.Forms.Form)myObject;
+            return (System.Windows.Forms.Form)myAssembly.CreateInstance(formName);
         }
 
         public static void LoadControl(this Control ctl)
@@ -2388,10 +2363,10 @@ namespace dorvaVo.GUI
 
             foreach (EventDescriptor fromProp in fromEvent)
             {
-                var filed = original.GetType().GetField(fromProp.Name, Utils.BindingFlags_All);
-                if (filed != null)
+                var field = original.GetType().GetField(fromProp.Name, Utils.BindingFlags_All);
+                if (field != null)
                 {
-                    var eventDelegate = (Delegate)filed.GetValue(original);
+                    var eventDelegate = (Delegate)field.GetValue(original);
 
                     var toProp = toEvent[fromProp.Name];
                     toProp.AddEventHandler(copy, eventDelegate);
@@ -2408,11 +2383,9 @@ namespace dorvaVo.GUI
 
             if (typeof(T) == typeof(PictureBox))
             {
-                if (((original as PictureBox) as Control).HasRedrawImage())
+                if ((original as PictureBox).HasRedrawImage())
                 {
-
-                    PictureBox forImage = (copy as PictureBox);
-                    (forImage as Control).SetAutoRedraw(true);
+                    (copy as PictureBox).SetAutoRedraw(true);
                 }
             }
 
@@ -2473,11 +2446,11 @@ namespace dorvaVo.GUI
             {
                 // Controls without ReadOnly are locked by disabling them. Unlisted types are
                 // ignored.
-                case TextBoxBase c1: c1.ReadOnly = isLocked; break;
-                case ComboBox c2: c2.Enabled = !isLocked; break;
-                case DataGrid c3: c3.ReadOnly = isLocked; break;
-                case DataGridView c4: c4.ReadOnly = isLocked; break;
-                case UpDownBase c5: c5.ReadOnly = isLocked; break;
+                case TextBoxBase textBox: textBox.ReadOnly = isLocked; break;
+                case ComboBox combo: combo.Enabled = !isLocked; break;
+                case DataGrid grid: grid.ReadOnly = isLocked; break;
+                case DataGridView gridView: gridView.ReadOnly = isLocked; break;
+                case UpDownBase upDown: upDown.ReadOnly = isLocked; break;
             }
 
         }
@@ -2499,10 +2472,10 @@ namespace dorvaVo.GUI
         }
         private static IList GetItems(this Control control)
         {
-            if (control is ComboBox)
-                return (control as ComboBox).Items;
-            else if (control is ListBox)
-                return (control as ListBox).Items;
+            if (control is ComboBox combo)
+                return combo.Items;
+            else if (control is ListBox listBox)
+                return listBox.Items;
             else
                 return null;
         }
@@ -2540,11 +2513,11 @@ namespace dorvaVo.GUI
         {
             switch (ctl)
             {
-                case TextBoxBase c1: return c1.ReadOnly;
-                case ComboBox c2: return !c2.Enabled;
-                case DataGrid c3: return c3.ReadOnly;
-                case DataGridView c4: return c4.ReadOnly;
-                case UpDownBase c5: return c5.ReadOnly;
+                case TextBoxBase textBox: return textBox.ReadOnly;
+                case ComboBox combo: return !combo.Enabled;
+                case DataGrid grid: return grid.ReadOnly;
+                case DataGridView gridView: return gridView.ReadOnly;
+                case UpDownBase upDown: return upDown.ReadOnly;
             }
 
             return false;
@@ -2702,9 +2675,9 @@ namespace dorvaVo.GUI
             else
             {
                 InputBoxHandler handler = new InputBoxHandler(Prompt, Title, DefaultResponse, XPos, YPos, ParentWindow);
-                Thread t1 = new Thread(new ThreadStart(handler.StartHere));
-                t1.Start();
-                t1.Join();
+                Thread thread = new Thread(new ThreadStart(handler.StartHere));
+                thread.Start();
+                thread.Join();
                 if (handler.Exception != null)
                 {
                     throw handler.Exception;
@@ -2951,38 +2924,38 @@ namespace dorvaVo.GUI
         [System.Security.Permissions.SecurityPermissionAttribute(System.Security.Permissions.SecurityAction.Demand, Flags = System.Security.Permissions.SecurityPermissionFlag.UnmanagedCode)]
         public static void AppActivate(int ProcessId)
         {
-            int num = 0;
+            int windowProcessId = 0;
             // Walks the top-level windows in z-order, from the desktop's first child onwards. An
             // enabled, visible window of the process is preferred. The second pass accepts any
             // window of the process.
-            IntPtr intPtr = Win32.NativeMethods.GetWindow(Win32.NativeMethods.GetDesktopWindow(), 5);
-            while (intPtr != IntPtr.Zero)
+            IntPtr hwnd = Win32.NativeMethods.GetWindow(Win32.NativeMethods.GetDesktopWindow(), 5);
+            while (hwnd != IntPtr.Zero)
             {
-                Win32.SafeNativeMethods.GetWindowThreadProcessId(intPtr, ref num);
-                if ((num == ProcessId) && Win32.SafeNativeMethods.IsWindowEnabled(intPtr) && Win32.SafeNativeMethods.IsWindowVisible(intPtr))
+                Win32.SafeNativeMethods.GetWindowThreadProcessId(hwnd, ref windowProcessId);
+                if ((windowProcessId == ProcessId) && Win32.SafeNativeMethods.IsWindowEnabled(hwnd) && Win32.SafeNativeMethods.IsWindowVisible(hwnd))
                 {
                     break;
                 }
-                intPtr = Win32.NativeMethods.GetWindow(intPtr, 2);
+                hwnd = Win32.NativeMethods.GetWindow(hwnd, 2);
             }
-            if (intPtr == IntPtr.Zero)
+            if (hwnd == IntPtr.Zero)
             {
-                intPtr = Win32.NativeMethods.GetWindow(Win32.NativeMethods.GetDesktopWindow(), 5);
-                while (intPtr != IntPtr.Zero)
+                hwnd = Win32.NativeMethods.GetWindow(Win32.NativeMethods.GetDesktopWindow(), 5);
+                while (hwnd != IntPtr.Zero)
                 {
-                    Win32.SafeNativeMethods.GetWindowThreadProcessId(intPtr, ref num);
-                    if (num == ProcessId)
+                    Win32.SafeNativeMethods.GetWindowThreadProcessId(hwnd, ref windowProcessId);
+                    if (windowProcessId == ProcessId)
                     {
                         break;
                     }
-                    intPtr = Win32.NativeMethods.GetWindow(intPtr, 2);
+                    hwnd = Win32.NativeMethods.GetWindow(hwnd, 2);
                 }
             }
-            if (intPtr == IntPtr.Zero)
+            if (hwnd == IntPtr.Zero)
             {
                 throw new ArgumentException(ResourceHelper.GetResourceString("ProcessNotFound", new string[] { ProcessId.ToString() }));
             }
-            AppActivateHelper(intPtr);
+            AppActivateHelper(hwnd);
         }
 
         [System.Security.SecuritySafeCritical]
@@ -3040,17 +3013,17 @@ namespace dorvaVo.GUI
             IntPtr ptr = Win32.NativeMethods.FindWindow(lpClassName, Title);
             if (ptr == IntPtr.Zero)
             {
-                var cmp = 0;
-                var str = string.Empty;
+                var titleLength = 0;
+                var windowTitle = string.Empty;
                 var sb = new System.Text.StringBuilder(0x200 - 1);
                 var len = StringHelper.Len(Title);
                 for (ptr = Win32.NativeMethods.GetWindow(Win32.NativeMethods.GetDesktopWindow(), 5); ptr != IntPtr.Zero; ptr = Win32.NativeMethods.GetWindow(ptr, 2))
                 {
                     // At most sb.Capacity characters of each title are read, so longer titles are
                     // cut short before the comparison.
-                    cmp = Win32.NativeMethods.GetWindowText(ptr, sb, sb.Capacity);
-                    str = sb.ToString();
-                    if ((cmp >= len) && (string.Compare(str, 0, Title, 0, len, StringComparison.OrdinalIgnoreCase) == 0))
+                    titleLength = Win32.NativeMethods.GetWindowText(ptr, sb, sb.Capacity);
+                    windowTitle = sb.ToString();
+                    if ((titleLength >= len) && (string.Compare(windowTitle, 0, Title, 0, len, StringComparison.OrdinalIgnoreCase) == 0))
                     {
                         break;
                     }
@@ -3059,9 +3032,9 @@ namespace dorvaVo.GUI
                 {
                     for (ptr = Win32.NativeMethods.GetWindow(Win32.NativeMethods.GetDesktopWindow(), 5); ptr != IntPtr.Zero; ptr = Win32.NativeMethods.GetWindow(ptr, 2))
                     {
-                        cmp = Win32.NativeMethods.GetWindowText(ptr, sb, sb.Capacity);
-                        str = sb.ToString();
-                        if ((cmp >= len) && (string.Compare(StringHelper.Right(str, len), 0, Title, 0, len, StringComparison.OrdinalIgnoreCase) == 0))
+                        titleLength = Win32.NativeMethods.GetWindowText(ptr, sb, sb.Capacity);
+                        windowTitle = sb.ToString();
+                        if ((titleLength >= len) && (string.Compare(StringHelper.Right(windowTitle, len), 0, Title, 0, len, StringComparison.OrdinalIgnoreCase) == 0))
                         {
                             break;
                         }
@@ -3107,9 +3080,8 @@ namespace dorvaVo.GUI
 
         public static int GetHandle(this object ctl)
         {
-            if (ctl is System.Windows.Forms.Control)
+            if (ctl is System.Windows.Forms.Control c)
             {
-                System.Windows.Forms.Control c = (System.Windows.Forms.Control)ctl;
                 return c.Handle.ToInt32();
             }
             return 0;

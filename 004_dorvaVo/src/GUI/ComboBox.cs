@@ -1,10 +1,5 @@
 using System;
-using WF_Button = System.Windows.Forms.Button;
 using WF_ComboBox = System.Windows.Forms.ComboBox;
-using WF_TextBox = System.Windows.Forms.TextBox;
-using WF_RadioButton = System.Windows.Forms.RadioButton;
-using WF_Panel = System.Windows.Forms.Panel;
-using WF_Label = System.Windows.Forms.Label;
 
 
 namespace dorvaVo.GUI {

@@ -57,19 +57,19 @@ namespace dorvaVo.GUI {
                 // if network
                 if (info.DriveType == DriveType.Network) {
                     // get UNC path name
-                    string temp = Win32.NativeMethods.GetUNCPath(info.Name).Trim();
+                    string uncPath = Win32.NativeMethods.GetUNCPath(info.Name).Trim();
 
                     // remove trailing slash
-                    if (temp.EndsWith(@"\")) {
+                    if (uncPath.EndsWith(@"\")) {
                         // The trailing backslash is removed before the UNC path is shown in
                         // brackets, for example "z: [\\srv\share]".
-                        temp = temp.Substring(0, temp.Length - 1);
+                        uncPath = uncPath.Substring(0, uncPath.Length - 1);
                     }
 
                     // if not blank
-                    if (temp != "") {
+                    if (uncPath != "") {
                         // append path
-                        drive_name += " [" + temp + "]";
+                        drive_name += " [" + uncPath + "]";
                     }
                 }
 

@@ -111,7 +111,7 @@ namespace dorvaVo.GUI {
             }
             // Clears the bit first, so setting true on a font that lacks it and setting false on a
             // font that has it share one path.
-            FontStyle NewStyle = (FontStyle)((int)CurrentFont.Style & ~((int)StyleBit));
+            FontStyle NewStyle = CurrentFont.Style & ~StyleBit;
             if (NewValue) {
                 NewStyle |= StyleBit;
             }

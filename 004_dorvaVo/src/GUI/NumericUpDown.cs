@@ -463,8 +463,7 @@ namespace dorvaVo.GUI
                 theRest = "|" + String.Join("|", validParts.ToArray());
             }
             string rgx = @"(\d+" + theRest + ")";
-            Regex valReg = new Regex(rgx);
-            return valReg;
+            return new Regex(rgx);
         }
 
         /// <summary>
@@ -569,7 +568,7 @@ namespace dorvaVo.GUI
         /// "N" adds group separators and "F" does not. With FixedPoint off, 1234.5 in en-US formats
         /// as "N1", giving "1,234.5".
         /// </summary>
-        private string GetNumberText(decimal num)
+        private string GetNumberText(decimal value)
         {
             String resultVal;
             string numWithCommas;
@@ -587,7 +586,7 @@ namespace dorvaVo.GUI
             if (!FixedPoint)
             {
                 // decimal keeps trailing zeros in its scale, so 1.50m counts as 2 places.
-                formatDecimals = CountDecimalPlaces(num);
+                formatDecimals = CountDecimalPlaces(value);
             }
 
             if (!UseDecimal)
@@ -597,22 +596,22 @@ namespace dorvaVo.GUI
 
             // Values strictly between -1 and 1 drop the zero before the separator: 0.5 becomes
             // ".5", or ".50" with FixedPoint and DecimalPlaces 2.
-            if ((LeadZero == LeadZeroOptions.NoLeadingZero) && (num < 1) && (num > -1))
+            if ((LeadZero == LeadZeroOptions.NoLeadingZero) && (value < 1) && (value > -1))
             { // Remove leading zero.
                 if (FixedPoint)
                 {
-                    resultVal = num.ToString("." + new string('0', formatDecimals), CultureInfo.InvariantCulture);
+                    resultVal = value.ToString("." + new string('0', formatDecimals), CultureInfo.InvariantCulture);
                 }
                 else
                 {
                     // Zero itself is shown as "0".
-                    resultVal = num.ToString(".####################################;;0", CultureInfo.InvariantCulture);
+                    resultVal = value.ToString(".####################################;;0", CultureInfo.InvariantCulture);
                 }
                 resultVal = resultVal.Replace(".", ci.NumberFormat.NumberDecimalSeparator);
             }
             else
             {
-                resultVal = num.ToString(numWithCommas + formatDecimals, ci);
+                resultVal = value.ToString(numWithCommas + formatDecimals, ci);
             }
             return resultVal;
         }

@@ -20,8 +20,8 @@ namespace dorvaVo.GUI.Controls.Support
     /// </summary>
     public static void RefreshToBack(object control)
     {
-      if (control is Control)
-        ControlSupport.RefreshToBack(control as Control);
+      if (control is Control con)
+        ControlSupport.RefreshToBack(con);
     }
 
     public static void RefreshToBack(Control control)

@@ -66,8 +66,7 @@ namespace dorvaVo.GUI.Controls.Support
       // new Pen that the caller must dispose.
       get
       {
-        Pen pen;
-        pen = new Pen(this.Control.BackColor.GetBrightness() < .5 ? ControlPaint.Light(this.Control.BackColor) : ControlPaint.Dark(this.Control.BackColor));
+        Pen pen = new Pen(this.Control.BackColor.GetBrightness() < .5 ? ControlPaint.Light(this.Control.BackColor) : ControlPaint.Dark(this.Control.BackColor));
         pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
         return pen;
       }

@@ -44,21 +44,18 @@ namespace dorvaVo.GUI.Forms.Support
     {
       frm.Shown += new EventHandler(frm_Shown);
       frm.FormClosed += new FormClosedEventHandler(frm_FormClosed);
-      Form frmInitDesigner = frm;
-      if (frmInitDesigner != null)
+      if (frm != null)
       {
-        Form withBlock = frmInitDesigner;
         // InitForm is an extension; it runs after the handlers are attached, so events it raises
         // already reach them.
-        withBlock.InitForm(false);
+        frm.InitForm(false);
       }
     }
 
     static void frm_Shown(object sender, EventArgs e)
     {
-      if (sender is Form)
+      if (sender is Form frm)
       {
-        Form frm = sender as Form;
         // Guards against duplicates when Shown fires more than once for the same form instance.
         if (!_openForms.Contains(frm))
         {
@@ -69,9 +66,8 @@ namespace dorvaVo.GUI.Forms.Support
 
     static void frm_FormClosed(object sender, FormClosedEventArgs e)
     {
-      if (sender is Form)
+      if (sender is Form frm)
       {
-        Form frm = sender as Form;
         _openForms.Remove(frm);
       }
     }

@@ -164,10 +164,10 @@ namespace dorvaVo.GUI.Forms.Support
 
       // A fixed size mode is needed for ItemSize to take effect, which lets the tab headers scale
       // along with the control.
-      if (control is TabControl)
+      if (control is TabControl tabControl)
       {
-        ((TabControl)control).SizeMode = TabSizeMode.Fixed;
-        ((TabControl)control).ItemSize = new Size(CalculateNewMeasurement(((Size)_originalControlItemSizes[control.GetHashCode()]).Width, relativeWidth), CalculateNewMeasurement(((Size)_originalControlItemSizes[control.GetHashCode()]).Height, relativeHeight));
+        tabControl.SizeMode = TabSizeMode.Fixed;
+        tabControl.ItemSize = new Size(CalculateNewMeasurement(((Size)_originalControlItemSizes[control.GetHashCode()]).Width, relativeWidth), CalculateNewMeasurement(((Size)_originalControlItemSizes[control.GetHashCode()]).Height, relativeHeight));
       }
 
       if (args.ResizeOptions.ResizeFonts)
@@ -187,8 +187,8 @@ namespace dorvaVo.GUI.Forms.Support
       {
         _originalControlBounds.Add(control.GetHashCode(), control.Bounds);
         _originalControlFontSizes.Add(control.GetHashCode(), control.Font.Size);
-        if (control is TabControl)
-          _originalControlItemSizes.Add(control.GetHashCode(), ((TabControl)control).ItemSize);
+        if (control is TabControl tabControl)
+          _originalControlItemSizes.Add(control.GetHashCode(), tabControl.ItemSize);
         control.ControlAdded += control_ControlAdded;
       }
     }

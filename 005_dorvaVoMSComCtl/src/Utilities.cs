@@ -11,9 +11,8 @@ namespace dorvaVo.MSComCtl
         {
             // Returns 0 when no ListViewSorter is attached, even though a new sorter starts with
             // key -1.
-            if (list.ListViewItemSorter is ListViewSorter)
+            if (list.ListViewItemSorter is ListViewSorter sorter)
             {
-                ListViewSorter sorter = list.ListViewItemSorter as ListViewSorter;
                 return sorter.SortKey;
             }
             else
@@ -22,12 +21,7 @@ namespace dorvaVo.MSComCtl
 
         public static void SetSortKey(this ListView list, int column)
         {
-            ListViewSorter sorter = null;
-            if (list.ListViewItemSorter is ListViewSorter)
-            {
-                sorter = list.ListViewItemSorter as ListViewSorter;
-            }
-            else
+            if (!(list.ListViewItemSorter is ListViewSorter sorter))
             {
                 sorter = new ListViewSorter(list.Sorting);
                 list.ListViewItemSorter = sorter;
